@@ -575,7 +575,7 @@ namespace MasterDictionaries
             button10.Visible = false;
             button10.Enabled = false;
             //--- checkBoxы
-            this.checkBox1.Visible = false;
+            this.checkBox1.Visible = true;
             this.checkBox2.Visible = true;
             this.checkBox3.Visible = true;
             this.checkBox3.Checked = true;

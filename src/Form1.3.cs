@@ -1000,11 +1000,10 @@ namespace MasterDictionaries
                                     s = s.Substring(0, s.IndexOf("["));
                                 }
                                 s = s.Trim();  // убираем пробелы по краям строки
-                                // The check compares the whole translation s1 with the search
-                                // word, not the variant s, so an exact hit is counted once for
-                                // each variant in that translation. When several entries match,
-                                // the last one found is the one shown.
-                                if (s1.ToUpper() == sHideWord.ToUpper()) // если перевод сответствует и длине и значению - показываем
+                                // An entry is shown when one of its variants is the search
+                                // word. When several entries match, the last one found is the
+                                // one shown.
+                                if (s.ToUpper() == sHideWord.ToUpper()) // если перевод сответствует и длине и значению - показываем
                                 {
                                     rtbChange.Text = (string)de.Key;
                                     rtbTrans.Text = (string)de.Value;

@@ -16,6 +16,57 @@ namespace MasterDictionaries
 {
     public partial class Form1 : Form
     {
+        // рабочие строки
+        string s = string.Empty, s1 = string.Empty, s2 = string.Empty;
+        // разделители: слово;перевод, варианты перевода, строка-разделитель результатов поиска
+        string sDelimiter1 = ";", sDelimiter2 = ",", sDelimiter3 = "-";
+        // сокращения для кнопок редактирования (50 мест через @)
+        string sAbr = "сущ.@гл.@прил.@нар.@мест.@числ.@предл.@союз@межд.@разг.";
+        string[] vsrgString1, vsrgString2;
+        // названия областей из БД (их показывает и AddLogins)
+        internal string[] vsrgAreas;
+        int viI, viJ, viDemo, viNumRepeat = 30, viNumSearchMax;
+        bool fNext, fEnd, fYesCompares, fProc1, fProc2, fSearch, fBlock, fBlockCheck;
+        bool fSboi00, fSboi01, fSboi02, fAddLogin, fYesChange;
+        // демоверсия: не более 500 записей словаря
+        readonly bool fDemo = true;
+        string sError = string.Empty;
+        SortedList slSortedList, slSortedListSearch;
+        Dictionary workDict;
+        // папка программы (там же firma.mdb)
+        internal string sCurDir = string.Empty;
+        string sFileNameAll = string.Empty, sFileSave = string.Empty, sFileSaveHide = string.Empty;
+        string sDirSave = string.Empty, sDirStartTxt = string.Empty, sDirStartDoc = string.Empty;
+        string sFileNameTxt = string.Empty, sFileNameDoc = string.Empty;
+        string s11Hide, s12Hide, s21Hide, s22Hide;
+        string sHideWord = string.Empty, sDictDp = string.Empty;
+        StringBuilder MyStringBuilder;
+        Microsoft.Office.Interop.Word.Application wordapp;
+        Microsoft.Office.Interop.Word.Document worddocument;
+        Microsoft.Office.Interop.Word.Paragraphs wordparagraphs;
+        Microsoft.Office.Interop.Word.Paragraph wordparagraph;
+        // цвета оформления (первый запуск пишет их в реестр)
+        Color objBackColorEquals = SystemColors.Control, objBackColorButton = Color.Gainsboro;
+        Color objBackColorDict = SystemColors.Control, objBackColorDct = SystemColors.Control;
+        Color objBackColorDictButton = Color.Gainsboro, objBackColorDctButton = Color.Gainsboro;
+        Color objForeColorLabel = Color.Black, objForeColorDict = Color.Black, objForeColorDct = Color.Black;
+        Color objColorText1 = Color.Black, objColorText2 = Color.Navy, objColorText3 = Color.Navy;
+        // пользователь сеанса (задает Login)
+        internal string SessionRole = string.Empty, SessionLogin = string.Empty;
+
+        public Form1()
+        {
+            InitializeComponent();
+            // 50 полей сокращений (Tag 501-550) на странице настроек и 50 кнопок сокращений
+            for (int i = 0; i < 50; i++)
+            {
+                tableLayoutPanel3.Controls.Add(new TextBox { Tag = 501 + i, Dock = DockStyle.Fill }, i % 10, i / 10);
+                Button button = new Button { Tag = 501 + i, AutoSize = true, Visible = false };
+                button.Click += new EventHandler(button14_Click);
+                flowLayoutPanel1.Controls.Add(button);
+            }
+        }
+
         /// <summary>
         /// Chooses the reader encoding from the check boxes: checkBox2 selects UTF-16
         /// (Encoding.Unicode) and checkBox3 selects the system ANSI code page. If neither is
@@ -393,6 +444,8 @@ namespace MasterDictionaries
                                 case "objColorText1R": objColorText1 = (System.Drawing.Color.FromArgb((int)k.GetValue("objColorText1R"), (int)k.GetValue("objColorText1G"), (int)k.GetValue("objColorText1B"))); break;
                                 case "objColorText2R": objColorText2 = (System.Drawing.Color.FromArgb((int)k.GetValue("objColorText2R"), (int)k.GetValue("objColorText2G"), (int)k.GetValue("objColorText2B"))); break;
                                 case "objColorText3R": objColorText3 = (System.Drawing.Color.FromArgb((int)k.GetValue("objColorText3R"), (int)k.GetValue("objColorText3G"), (int)k.GetValue("objColorText3B"))); break;
+                                case "objBackColorDictButtonR": objBackColorDictButton = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDictButtonR"), (int)k.GetValue("objBackColorDictButtonG"), (int)k.GetValue("objBackColorDictButtonB"))); break;
+                                case "objBackColorDctButtonR": objBackColorDctButton = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDctButtonR"), (int)k.GetValue("objBackColorDctButtonG"), (int)k.GetValue("objBackColorDctButtonB"))); break;
 
                                 case "viewbutton": this.ViewButton.Checked = Convert.ToBoolean(k.GetValue("viewbutton")); break;
 
@@ -674,7 +727,7 @@ namespace MasterDictionaries
             {
                 // The splash image is always saved as zast1.jpg in sCurDir, replacing any earlier
                 // file.
-                pictureBox1.Image.Save(sCurDir + "\\zast1.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                pictureBox1.Image.Save(Path.Combine(sCurDir, "zast1.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch (Exception ex)
             {
@@ -919,5 +972,132 @@ namespace MasterDictionaries
             timer1.Enabled = true;
         }
 
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            // папка программы: там лежат firma.mdb, readme.html и заставка
+            sCurDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            iRegistry(0);
+            vGhangeColorButton();
+            vGhangeForeColorLabel();
+            vGhangeColorText1();
+            vGhangeColorText2();
+            vGhangeColorText3();
+            vGhangeColorLabelDict();
+            vGhangeColorLabelDct();
+            vGhangeColorButtonDict();
+            vGhangeColorButtonDct();
+            tableLayoutPanel1.BackColor = objBackColorEquals;
+            tableLayoutPanel2.BackColor = objBackColorDict;
+            tableLayoutPanel4.BackColor = objBackColorDct;
+            vViewButton();
+            button24.Text = sDelimiter2;
+            textBox51.Text = sDelimiter2;
+            textBox52.Text = sDelimiter1;
+            textBox53.Text = sDelimiter3;
+            textBox54.Text = Convert.ToString(viNumRepeat);
+            vSetAbr();
+            vOutput();
+
+            // области словаря из БД; об ошибках сообщает timer1_Tick
+            includeclass iclass = new includeclass(sCurDir + @"\firma.mdb");
+            DataRow[] dataRowArray = iclass.drReaBD("select * from areas order by Номер");
+            if (dataRowArray == null || dataRowArray.Length == 0)
+            {
+                sError = dataRowArray == null ? iclass.sError : "В таблице areas нет записей";
+                fSboi00 = true;
+            }
+            else
+            {
+                try
+                {
+                    vsrgAreas = new string[dataRowArray.Length];
+                    for (int i = 0; i < dataRowArray.Length; i++)
+                        vsrgAreas[i] = dataRowArray[i]["Область"].ToString();
+                }
+                catch (Exception)
+                {
+                    fSboi01 = true;
+                }
+                if (!fSboi01)
+                {
+                    try
+                    {
+                        foreach (Control panel in new Control[] { tableLayoutPanel5, tableLayoutPanel7 })
+                            foreach (Control radio in panel.Controls)
+                                radio.Text = vsrgAreas[Convert.ToInt32(radio.Tag) - 1];
+                    }
+                    catch (Exception)
+                    {
+                        fSboi02 = true;
+                    }
+                }
+            }
+            if (fSboi00 || fSboi01 || fSboi02)
+                timer1.Enabled = true;
+
+            // заставка
+            string sZast = Path.Combine(sCurDir, "zast1.jpg");
+            if (zast.Checked && File.Exists(sZast))
+                pictureBox1.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(sZast)));
+        }
+
+        /// <summary>
+        /// true: показать и включить элементы пары повторяющихся строк, false: скрыть их
+        /// </summary>
+        void vHide(bool fShow)
+        {
+            Control[] controls = { richTextBox1, richTextBox2, richTextBox3, richTextBox4, label3, label6,
+                button2, button3, button4, button5, button8, button9 };
+            foreach (Control control in controls)
+            {
+                control.Visible = fShow;
+                if (fShow)
+                    control.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Раскладывает сокращения sAbr (через @) по полям настроек и кнопкам редактирования (Tag 501-550)
+        /// </summary>
+        void vSetAbr()
+        {
+            string[] sa = sAbr.Split('@');
+            foreach (Control panel in new Control[] { tableLayoutPanel3, flowLayoutPanel1 })
+                foreach (Control control in panel.Controls)
+                    if (control.Tag is int && (int)control.Tag > 500 && (int)control.Tag <= 550)
+                    {
+                        int viN = (int)control.Tag - 501;
+                        control.Text = viN < sa.Length ? sa[viN] : string.Empty;
+                        if (control is Button)
+                            control.Visible = control.Text != string.Empty;
+                    }
+        }
+
+        /// <summary>
+        /// Выбрать словарь для проверки
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            openFileDialog1.Filter = checkBox1.Checked ? "Word файлы (*.doc)|*.doc" : "txt файлы (*.txt)|*.txt";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            sFileNameAll = openFileDialog1.FileName;
+            fEnd = false;
+            viDemo = 0;
+            if (checkBox1.Checked)
+                vDicDoc();
+            else
+                vDicText();
+        }
+
+        /// <summary>
+        /// Найти по переводу
+        /// </summary>
+        private void button77_Click(object sender, EventArgs e)
+        {
+            sHideWord = rtbTrans.Text.Trim();
+            slSortedListSearch = new SortedList();
+            vSearchWord();
+        }
     }
 }
