@@ -54,5 +54,206 @@ namespace MasterDictionaries.Tests
                 Assert.True(Ui.Get<Button>(form, "butDelet").Enabled);
             });
         }
+
+        [Fact]
+        public void J03_AdminAddsUserWithRoleAndAreas()
+        {
+            Ui.Session(form =>
+            {
+                var seen = Ui.Answer(() => Ui.Click(form, "inputToolStripMenuItem"),
+                    (Action<Form>)(d => Ui.Fill(d, "ADMIN", "admin")), DialogResult.Yes,
+                    (Action<Form>)(d =>
+                    {
+                        Ui.Click(d, "buttonAdd");
+                        Ui.Get<TextBox>(d, "textBoxLogin").Text = "ivan";
+                        Ui.Get<TextBox>(d, "textBoxPassword").Text = "pass";
+                        Ui.Get<ComboBox>(d, "comboBoxRole").SelectedItem = "РЕДАКТОР";
+                        Ui.Get<CheckedListBox>(d, "checkedListBoxAreas").SetItemChecked(0, true);
+                        Ui.Get<CheckedListBox>(d, "checkedListBoxAreas").SetItemChecked(2, true);
+                        Ui.Click(d, "buttonAdd");
+                        Ui.Get<TextBox>(d, "textBoxLogin").Text = "ivan";
+                        Ui.Get<TextBox>(d, "textBoxPassword").Text = "other";
+                        Ui.Click(d, "buttonAdd");
+                        d.Close();
+                    }), DialogResult.OK, DialogResult.OK, DialogResult.OK);
+                Assert.Equal(new[] { "Авторизация пользователя", "Добавить нового пользователя?", "Добавление пользователя",
+                    "Не заданы логин или пароль!", "Пользователь ivan добавлен!", "Пользователь ivan уже есть!" }, seen);
+                DataRow[] rows = new includeclass(Path.Combine(Ui.Dir, "firma.mdb")).drReaBD("select * from users where Логин=@p0", "ivan");
+                Assert.Single(rows);
+                Assert.Equal("pass", rows[0]["Пароль"]);
+                Assert.Equal("РЕДАКТОР", rows[0]["Роль"]);
+                Assert.Equal(";1;3;", rows[0]["Области"]);
+            });
+        }
+
+        [Fact]
+        public void J04_CheckTxtFindsRepeatsThenRestoreMergeDeleteAndReport()
+        {
+            Ui.Session(form =>
+            {
+                string path = Path.Combine(Ui.TempDir(), "check.txt");
+                File.WriteAllLines(path, new[] { "Cat#ar-01#;кошка", "dog#ar-01#;собака", "cat#ar-01#;кот", "bird#ar-01#;птица", "dog#ar-01#;пёс" }, Encoding.Default);
+                Ui.Answer(() => Ui.Click(form, "button1"), path);
+                Ui.Ticks(form);
+                Assert.Equal("Обнаружено совпадение слов в строках: 1 и 3", Ui.Get<Label>(form, "label7").Text);
+                Assert.Equal("cat  Англо-Русский словарь, Общая лексика", Ui.Get<RichTextBox>(form, "richTextBox2").Text);
+                RichTextBox first = Ui.Get<RichTextBox>(form, "richTextBox1"), second = Ui.Get<RichTextBox>(form, "richTextBox3");
+                Assert.Equal("кошка", first.Text);
+                Assert.Equal("кот", second.Text);
+                first.Text = "испорчено";
+                Ui.Click(form, "button9");
+                Assert.Equal("кошка", first.Text);
+                Ui.Click(form, "button4");
+                Assert.Equal("кошка, кот", first.Text);
+                Ui.Click(form, "button8");
+                Ui.Ticks(form);
+                Assert.Equal("Обнаружено совпадение слов в строках: 2 и 5", Ui.Get<Label>(form, "label7").Text);
+                Ui.Click(form, "button3");
+                var seen = Ui.Answer(() => { Ui.Click(form, "button8"); Ui.Ticks(form); }, DialogResult.OK);
+                Assert.Equal(new[] { " Одинаковых слов в словаре нет!." }, seen);
+                Assert.Equal("Словарь проверен! Одинаковых слов в словаре нет!.", Ui.Get<Label>(form, "label1").Text);
+                Assert.Equal(new[] { "cat#ar-01#", "", "", "bird#ar-01#", "dog#ar-01#" }, Ui.Get<string[]>(form, "vsrgString1"));
+                Assert.Equal(new[] { "кошка, кот", "", "", "птица", "пёс" }, Ui.Get<string[]>(form, "vsrgString2"));
+            });
+        }
+
+        [Fact]
+        public void J05_CheckDocDictionary()
+        {
+            Ui.Session(form =>
+            {
+                string path = Path.Combine(Ui.TempDir(), "check.doc");
+                File.WriteAllLines(path, new[] { "sun#ar-01#;солнце", "moon#ar-01#;луна", "sun#ar-01#;светило" });
+                Ui.Check(form, "checkBox1");
+                Ui.Answer(() => Ui.Click(form, "button1"), path);
+                Ui.Ticks(form);
+                Assert.Equal("Обнаружено совпадение слов в строках: 1 и 3", Ui.Get<Label>(form, "label7").Text);
+                Ui.Click(form, "button2");
+                var seen = Ui.Answer(() => { Ui.Click(form, "button8"); Ui.Ticks(form); }, DialogResult.OK);
+                Assert.Equal(new[] { " Одинаковых слов в словаре нет!." }, seen);
+                Assert.Equal(new[] { "sun#ar-01#", "moon#ar-01#", "" }, Ui.Get<string[]>(form, "vsrgString1"));
+            });
+        }
+
+        [Fact]
+        public void J06_SaveCheckedDictionaryAsUnicodeAnsiAndDoc()
+        {
+            Ui.Session(form =>
+            {
+                string dir = Ui.TempDir(), path = Path.Combine(dir, "check.txt");
+                File.WriteAllLines(path, new[] { "b#ar-01#;бэ", "a#ar-01#;а", "c#ar-01#;цэ" }, Encoding.Default);
+                Ui.Answer(() => { Ui.Click(form, "button1"); Ui.Ticks(form); }, path, DialogResult.OK);
+                string[] sorted = { "a#ar-01#;а", "b#ar-01#;бэ", "c#ar-01#;цэ" };
+                var files = new[] { ("checkBox2", "u.txt", Encoding.Unicode), ("checkBox3", "a.txt", Encoding.Default), ("checkBox1", "w.doc", Encoding.UTF8) };
+                foreach (var (box, name, encoding) in files)
+                {
+                    string saved = Path.Combine(dir, name);
+                    Ui.Check(form, box);
+                    Ui.Answer(() => Ui.Click(form, "button10"), saved);
+                    Assert.Equal("Вновь сформированный словарь сохранен под именем " + saved, Ui.Get<Label>(form, "label1").Text);
+                    Assert.Equal(sorted, File.ReadAllLines(saved, encoding).Where(l => l != ""));
+                }
+                Assert.Equal(0xFF, File.ReadAllBytes(Path.Combine(dir, "u.txt"))[0]);
+            });
+        }
+
+        [Fact]
+        public void J07_OpenButtonsNeedTheFileThenLeaveItToTheTimer()
+        {
+            Ui.Session(form =>
+            {
+                Ui.Click(form, "toolStripButton2");
+                Assert.StartsWith("Словарь  отсутствует!", Ui.Get<Label>(form, "label1").Text);
+                Ui.Click(form, "toolStripButton3");
+                Assert.StartsWith("Сформированный словарь  отсутствует!", Ui.Get<Label>(form, "label1").Text);
+                string path = Path.Combine(Ui.TempDir(), "d.txt");
+                File.WriteAllText(path, "a;b");
+                Ui.Set(form, "sFileNameAll", path);
+                Ui.Click(form, "toolStripButton2");
+                Assert.True(Ui.Get<bool>(form, "fProc1"));
+                Assert.True(Ui.Get<System.Windows.Forms.Timer>(form, "timer1").Enabled);
+            });
+        }
+
+        [Fact]
+        public void J08_LoadTxtKeepsLongestTranslationThenLoadDoc()
+        {
+            Ui.Session(form =>
+            {
+                Ui.LogIn(form, "ADMIN", "admin");
+                var seen = Ui.LoadTxt(form, "cat#ar-01#;кот", "cat#ar-01#;кошка", "dog#ar-01#;пёс");
+                Assert.Contains(seen, m => m.Contains("повторяющиеся слова"));
+                Assert.Equal(2, Ui.Dict(form).Count);
+                Assert.Equal("кошка", Ui.Dict(form).Translate("cat#ar-01#"));
+                Assert.EndsWith("объемом 2 записей!", Ui.Get<Label>(form, "label8").Text);
+                Assert.Equal("Сохранить словарь", Ui.Get<Button>(form, "button56").Text);
+
+                string doc = Path.Combine(Ui.TempDir(), "d.doc");
+                File.WriteAllLines(doc, new[] { "sun#ar-01#;солнце", "moon#ar-01#;луна" });
+                Ui.Pump(() => !Ui.Get<bool>(form, "fBlock"));
+                Ui.Check(form, "checkBox9");
+                Assert.True(Ui.Get<CheckBox>(form, "checkBox5").Checked);
+                seen = Ui.Answer(() => Ui.Click(form, "button119"), DialogResult.Yes, doc, DialogResult.OK);
+                Assert.Equal("Загружен словарь объемом 2слов.", seen.Last());
+                Assert.Equal("солнце", Ui.Dict(form).Translate("sun#ar-01#"));
+            });
+        }
+
+        [Fact]
+        public void J09_NewDictionaryUnloadAndClearFields()
+        {
+            Ui.Session(form =>
+            {
+                Assert.StartsWith("Для начала работы", Ui.Answer(() => Ui.Click(form, "button74"), DialogResult.OK).Single());
+                Ui.LogIn(form, "ADMIN", "admin");
+                Ui.LoadTxt(form, "a#ar-01#;а");
+                var seen = Ui.Answer(() => Ui.Click(form, "button74"), DialogResult.Yes, DialogResult.OK);
+                Assert.Equal("Создан словарь нулевой длины!", seen.Last());
+                Assert.Equal(0, Ui.Dict(form).Count);
+                Ui.Get<RichTextBox>(form, "rtbChange").Text = "x";
+                Ui.Click(form, "button78");
+                Assert.Equal("", Ui.Get<RichTextBox>(form, "rtbChange").Text);
+                Ui.Answer(() => Ui.Click(form, "button72"), DialogResult.Yes);
+                Assert.Null(Ui.Dict(form));
+                Assert.Equal("Словарь выгружен из памяти!", Ui.Get<Label>(form, "label8").Text);
+                Assert.Equal("Загрузить проверенный словарь для редактирования", Ui.Get<Button>(form, "button56").Text);
+            });
+        }
+
+        [Fact]
+        public void J10_FindByWordLanguageAreaClipboardAbbreviationsAndReverse()
+        {
+            Ui.Session(form =>
+            {
+                Ui.LogIn(form, "ADMIN", "admin");
+                Ui.LoadTxt(form, "cat#ar-01#;кот, кошка", "cat#ar-02#;гусеничный трактор", "dog#ar-01#;собака");
+                RichTextBox word = Ui.Get<RichTextBox>(form, "rtbChange"), trans = Ui.Get<RichTextBox>(form, "rtbTrans");
+                Ui.Check(form, "rbL1");
+                Ui.Area(form, "tableLayoutPanel5", 2);
+                word.Text = "cat";
+                Ui.Click(form, "button7");
+                Assert.Equal("гусеничный трактор", trans.Text);
+                // reverse search: one variant of a translation finds its entry
+                trans.Text = "кошка";
+                Ui.Click(form, "button77");
+                Assert.Equal("cat#ar-01#", word.Text);
+                Assert.Equal("кот, кошка", trans.Text);
+                Clipboard.SetText("  Dog ");
+                Ui.Click(form, "button70");
+                Assert.Equal("dog", word.Text);
+                Clipboard.SetText("пёс;собака (дв)");
+                trans.Text = "";
+                Ui.Click(form, "button25");
+                Assert.Equal("пёс, собака[дв]", trans.Text);
+                Ui.Click(form, "button71");
+                Assert.Equal("пёс;собака (дв)", trans.Text);
+                trans.Text = "кот";
+                var abbreviations = Ui.Get<FlowLayoutPanel>(form, "flowLayoutPanel1").Controls.Cast<Button>().ToList();
+                Ui.Raise(abbreviations[0], "OnClick", EventArgs.Empty);
+                Ui.Raise(abbreviations[1], "OnClick", EventArgs.Empty);
+                Ui.Click(form, "button24");
+                Assert.Equal("кот[сущ.,гл.], ", trans.Text);
+            });
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace MasterDictionaries.Tests
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly Queue<object> answers = new Queue<object>();
         static readonly List<string> seen = new List<string>();
-        static readonly HashSet<Form> handled = new HashSet<Form>();
+        static readonly HashSet<Form> handled = new HashSet<Form>(), opened = new HashSet<Form>();
 
         static Ui()
         {
@@ -75,8 +75,9 @@ namespace MasterDictionaries.Tests
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
                             form.Close();
                         // dialogs left to the finalizer upset Mono's GDI+ when the test domain unloads
-                        foreach (Form form in handled)
+                        foreach (Form form in opened)
                             form.Dispose();
+                        opened.Clear();
                         handled.Clear();
                         done.Set();
                     }
@@ -123,9 +124,17 @@ namespace MasterDictionaries.Tests
             return Start();
         }
 
+        static FieldInfo Field(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+                if (type.GetField(name, All) is FieldInfo field)
+                    return field;
+            return null;
+        }
+
         public static T Get<T>(object target, string name)
         {
-            FieldInfo field = target.GetType().GetField(name, All);
+            FieldInfo field = Field(target.GetType(), name);
             if (field != null)
                 return (T)field.GetValue(target);
             return (T)target.GetType().GetProperty(name, All).GetValue(target);
@@ -133,7 +142,7 @@ namespace MasterDictionaries.Tests
 
         public static void Set(object target, string name, object value)
         {
-            target.GetType().GetField(name, All).SetValue(target, value);
+            Field(target.GetType(), name).SetValue(target, value);
         }
 
         public static object Call(object target, string method, params object[] args)
@@ -202,16 +211,20 @@ namespace MasterDictionaries.Tests
 
         static void AnswerDialog()
         {
+            // a file dialog's form is shown again for the next ShowDialog: answered once a showing
+            handled.RemoveWhere(f => !f.Visible);
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !handled.Contains(f));
             if (dialog == null)
                 return;
             handled.Add(dialog);
+            opened.Add(dialog);
             FieldInfo text = dialog.GetType().GetField("msgbox_text", All);
             seen.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
             object reply = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
             FieldInfo owner = dialog.GetType().GetField("owner", All);
             if (reply is string path)
             {
+                Assert.True(owner != null, "a file dialog was expected, not: " + seen.Last());
                 // Mono's file dialog: the name typed into its box, then its Open/Save button
                 FileDialog fileDialog = (FileDialog)owner.GetValue(dialog);
                 Get<ComboBox>(fileDialog, "fileNameComboBox").Text = path;
