@@ -255,5 +255,198 @@ namespace MasterDictionaries.Tests
                 Assert.Equal("кот[сущ.,гл.], ", trans.Text);
             });
         }
+
+        [Fact]
+        public void J11_EditorAddsChangesAndDeletesInOwnAreaOnly()
+        {
+            Ui.Session(form =>
+            {
+                new includeclass(Path.Combine(Ui.Dir, "firma.mdb")).iWriteBD("insert into users values (@p0, @p1, @p2, @p3)", "ivan", "1", "РЕДАКТОР", ";1;3;");
+                Ui.LogIn(form, "ivan", "1");
+                Ui.Answer(() => Ui.Click(form, "button74"), DialogResult.OK);
+                Ui.Check(form, "rbL1");
+                var seen = Ui.Answer(() => Assert.False(Ui.Area(form, "tableLayoutPanel5", 2).Checked), DialogResult.OK);
+                Assert.Equal("Извините, но вам не предоставлена возможность редактировать словарь в данной Области", seen.Single());
+                Assert.True(Ui.Area(form, "tableLayoutPanel5", 3).Checked);
+                RichTextBox word = Ui.Get<RichTextBox>(form, "rtbChange"), trans = Ui.Get<RichTextBox>(form, "rtbTrans");
+                word.Text = " Cat ";
+                trans.Text = "кошка";
+                Assert.StartsWith("Запись добавлена в словарь", Ui.Answer(() => Ui.Click(form, "butAdd"), DialogResult.OK).Single());
+                Assert.Equal("кошка", Ui.Dict(form).Translate("cat#ar-03#"));
+                Assert.Equal("", word.Text);
+                // a second add of the same key is refused and changes nothing
+                word.Text = "cat";
+                trans.Text = "кот";
+                Assert.StartsWith("Запись не была добавлена в словарь!", Ui.Answer(() => Ui.Click(form, "butAdd"), DialogResult.OK).Single());
+                Assert.Equal(1, Ui.Dict(form).Count);
+                Assert.Equal("кошка", Ui.Dict(form).Translate("cat#ar-03#"));
+                Assert.StartsWith("Запись в словаре изменена", Ui.Answer(() => Ui.Click(form, "butChange"), DialogResult.OK).Single());
+                Assert.Equal("кот", Ui.Dict(form).Translate("cat#ar-03#"));
+                Assert.StartsWith("Запись удалена из загруженного словаря!", Ui.Answer(() => Ui.Click(form, "butDelet"), DialogResult.OK).Single());
+                Assert.Equal(0, Ui.Dict(form).Count);
+            });
+        }
+
+        [Fact]
+        public void J12_SaveEditedDictionaryAsTxtAndDocAndLoadItAgain()
+        {
+            Ui.Session(form =>
+            {
+                Ui.LogIn(form, "ADMIN", "admin");
+                Ui.LoadTxt(form, "b#ar-01#;бэ", "a#ar-01#;а");
+                string dir = Ui.TempDir(), txt = Path.Combine(dir, "e.txt"), doc = Path.Combine(dir, "e.doc");
+                Ui.Answer(() => Ui.Click(form, "button56"), txt);
+                Assert.Equal(new[] { "a#ar-01#;а", "b#ar-01#;бэ" }, File.ReadAllLines(txt, Encoding.Unicode));
+                Assert.Equal("Сохранен словарь: " + txt + " объемом 2 записей!", Ui.Get<Label>(form, "label8").Text);
+                Ui.Pump(() => !Ui.Get<bool>(form, "fBlock"));
+                Ui.Check(form, "checkBox5");
+                var seen = Ui.Answer(() => Ui.Click(form, "button56"), doc, DialogResult.OK);
+                Assert.Equal("Отредактированный словарь сохранен под именем " + doc, seen.Last());
+                Ui.Answer(() => Ui.Click(form, "button72"), DialogResult.Yes);
+                Ui.Answer(() => Ui.Click(form, "button56"), doc, DialogResult.OK);
+                Assert.Equal(2, Ui.Dict(form).Count);
+                Assert.Equal("бэ", Ui.Dict(form).Translate("b#ar-01#"));
+            });
+        }
+
+        [Fact]
+        public void J13_TranslateTabSearchesAsYouTypeWithFiltersAndLooksUpExactly()
+        {
+            Ui.Session(form =>
+            {
+                string path = Path.Combine(Ui.TempDir(), "t.txt");
+                File.WriteAllLines(path, new[] { "cat#ar-01#;кошка", "car#ar-02#;машина", "cab#ra-01#;такси", "cat#ar-02#;гусеница" }, Encoding.Unicode);
+                Ui.Check(form, "checkBox10");
+                Ui.Answer(() => Ui.Click(form, "button119"), path, DialogResult.OK);
+                RichTextBox input = Ui.Get<RichTextBox>(form, "richTextBox8"), output = Ui.Get<RichTextBox>(form, "richTextBox7");
+                input.Text = "ca";
+                Ui.Raise(input, "OnKeyUp", new KeyEventArgs(Keys.A));
+                foreach (string translation in new[] { "кошка", "машина", "такси", "гусеница" })
+                    Assert.Contains(translation, output.Text);
+                Ui.Check(form, "rbEnR");
+                Ui.Area(form, "tableLayoutPanel7", 1);
+                Assert.StartsWith("cat (Англо - Русский словарь Общая лексика) ;  кошка", output.Text);
+                Assert.DoesNotContain("машина", output.Text);
+                Assert.DoesNotContain("гусеница", output.Text);
+                input.Text = "cat";
+                Ui.Click(form, "button86");
+                Assert.Equal("кошка", output.Text);
+                Clipboard.SetText("car");
+                Ui.Area(form, "tableLayoutPanel7", 2);
+                Ui.Click(form, "button134");
+                Assert.Contains("машина", output.Text);
+            });
+        }
+
+        [Fact]
+        public void J14_SettingsDelimitersSeparatorCountAndAbbreviationsAreKept()
+        {
+            Ui.Session(form =>
+            {
+                Ui.LogIn(form, "ADMIN", "admin");
+                Ui.Get<TextBox>(form, "textBox51").Text = "/";
+                Ui.Click(form, "button69");
+                Ui.Get<TextBox>(form, "textBox52").Text = " = ";
+                Ui.Click(form, "button73");
+                Ui.Get<TextBox>(form, "textBox53").Text = "*";
+                Ui.Click(form, "button75");
+                Ui.Get<TextBox>(form, "textBox54").Text = "7";
+                Ui.Click(form, "button76");
+                KeyPressEventArgs letter = new KeyPressEventArgs('x'), digit = new KeyPressEventArgs('5');
+                Ui.Raise(Ui.Get<TextBox>(form, "textBox54"), "OnKeyPress", letter);
+                Ui.Raise(Ui.Get<TextBox>(form, "textBox54"), "OnKeyPress", digit);
+                Assert.True(letter.Handled);
+                Assert.False(digit.Handled);
+                var fields = Ui.Get<TableLayoutPanel>(form, "tableLayoutPanel3").Controls.OfType<TextBox>().Where(b => b.Tag != null).ToList();
+                fields.Single(b => (int)b.Tag == 501).Text = "абв";
+                fields.Single(b => (int)b.Tag == 503).Text = "";
+                Ui.Click(form, "button66");
+                Assert.Equal("/", Ui.Get<Button>(form, "button24").Text);
+                Assert.Equal("абв", Ui.Get<FlowLayoutPanel>(form, "flowLayoutPanel1").Controls[0].Text);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Ui.Key))
+                {
+                    Assert.Equal("/", key.GetValue("sDelimiter2"));
+                    Assert.Equal("=", key.GetValue("sDelimiter1"));
+                    Assert.Equal("*", key.GetValue("sDelimiter3"));
+                    Assert.Equal(7, key.GetValue("viNumRepeat"));
+                    Assert.StartsWith("абв@гл.@@нар.@", (string)key.GetValue("sAbr"));
+                }
+            });
+        }
+
+        [Fact]
+        public void J15_ColoursAndIconSizeAreKeptOnCloseAndAppliedAtStart()
+        {
+            Ui.Session(form =>
+            {
+                Color red = Color.FromArgb(200, 30, 40), green = Color.FromArgb(20, 160, 60);
+                Ui.Get<ColorDialog>(form, "colorDialog1").Color = red;
+                Ui.Answer(() => Ui.Click(form, "colorback"), DialogResult.OK);
+                Assert.Equal(red.ToArgb(), Ui.Get<TableLayoutPanel>(form, "tableLayoutPanel1").BackColor.ToArgb());
+                Ui.Get<ColorDialog>(form, "colorDialog1").Color = green;
+                Ui.Answer(() => Ui.Click(form, "colorChapter"), DialogResult.OK);
+                Ui.Click(form, "ViewButton");
+                Assert.Equal(ToolStripItemImageScaling.None, Ui.Get<ToolStripButton>(form, "toolStripButton1").ImageScaling);
+                form = Ui.Restart(form);
+                Assert.Equal(red.ToArgb(), Ui.Get<TableLayoutPanel>(form, "tableLayoutPanel1").BackColor.ToArgb());
+                Assert.Equal(green.ToArgb(), Ui.Get<Button>(form, "butAdd").BackColor.ToArgb());
+                Assert.Equal(ToolStripItemImageScaling.None, Ui.Get<ToolStripButton>(form, "toolStripButton1").ImageScaling);
+                Ui.Stop(form);
+            });
+        }
+
+        [Fact]
+        public void J16_SplashIsLoadedExportedKeptAsZast1AndShownAtStart()
+        {
+            Ui.Session(form =>
+            {
+                string dir = Ui.TempDir(), picture = Path.Combine(dir, "p.bmp");
+                using (Bitmap bitmap = new Bitmap(40, 30))
+                    bitmap.Save(picture);
+                Ui.Answer(() => Ui.Click(form, "zast2ToolStripMenuItem"), picture);
+                Assert.Equal(40, Ui.Get<PictureBox>(form, "pictureBox1").Image.Width);
+                Ui.Answer(() => Ui.Click(form, "zast1ToolStripMenuItem"), Path.Combine(dir, "export.png"));
+                Assert.True(File.Exists(Path.Combine(dir, "export.bmp")));
+                Ui.Click(form, "zast3ToolStripMenuItem");
+                Assert.True(File.Exists(Path.Combine(Ui.Dir, "zast1.jpg")));
+                Ui.Click(form, "zast");
+                form = Ui.Restart(form);
+                Assert.Equal(40, Ui.Get<PictureBox>(form, "pictureBox1").Image.Width);
+                Ui.Stop(form);
+            });
+        }
+
+        [Fact]
+        public void J17_AboutBoxOpensAndHelpPageLiesBesideTheProgram()
+        {
+            Ui.Session(form =>
+            {
+                Ui.Click(form, "ab1ToolStripMenuItem");
+                AboutBox1 about = Application.OpenForms.OfType<AboutBox1>().Single();
+                Assert.Contains(about.Controls.Cast<Control>(), c => c.Text == "MasterDictionaries");
+                about.Dispose();
+                Assert.True(File.Exists(Path.Combine(Ui.Dir, "readme.html")));
+            });
+        }
+
+        [Fact]
+        public void J18_WindowSizeAndLastDictionaryAreRemembered()
+        {
+            Ui.Session(form =>
+            {
+                Ui.LogIn(form, "ADMIN", "admin");
+                Ui.LoadTxt(form, "a#ar-01#;а");
+                string path = Ui.Get<string>(form, "sFileNameAll");
+                form.Size = new Size(900, 650);
+                form = Ui.Restart(form);
+                Assert.Equal(new Size(900, 650), form.Size);
+                Ui.LogIn(form, "ADMIN", "admin");
+                Ui.Check(form, "checkBox6");
+                var seen = Ui.Answer(() => Ui.Click(form, "button56"), DialogResult.Yes, DialogResult.OK);
+                Assert.Contains(path, seen[0]);
+                Assert.Equal("а", Ui.Dict(form).Translate("a#ar-01#"));
+                Ui.Stop(form);
+            });
+        }
     }
 }
