@@ -28,6 +28,8 @@ namespace MasterDictionaries.Tests
 
         static Ui()
         {
+            if (Directory.Exists(temp))
+                Directory.Delete(temp, true);
             Thread thread = new Thread(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
@@ -67,20 +69,23 @@ namespace MasterDictionaries.Tests
             {
                 work.Add(() =>
                 {
-                    try { body(); }
-                    catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); }
-                    finally
+                    try
                     {
-                        answers.Clear();
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
-                            form.Close();
-                        // dialogs left to the finalizer upset Mono's GDI+ when the test domain unloads
-                        foreach (Form form in opened)
-                            form.Dispose();
-                        opened.Clear();
-                        handled.Clear();
-                        done.Set();
+                        try { body(); }
+                        finally
+                        {
+                            answers.Clear();
+                            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
+                                form.Close();
+                            // dialogs left to the finalizer upset Mono's GDI+ when the test domain unloads
+                            foreach (Form form in opened)
+                                form.Dispose();
+                            opened.Clear();
+                            handled.Clear();
+                        }
                     }
+                    catch (Exception ex) { error = error ?? ExceptionDispatchInfo.Capture(ex); }
+                    finally { done.Set(); }
                 });
                 done.Wait();
             }
@@ -255,9 +260,12 @@ namespace MasterDictionaries.Tests
             Click(dialog, "buttonOK");
         }
 
+        // the test files of one run; the next run removes them (a file dialog shown again must find its last folder)
+        static readonly string temp = Path.Combine(Path.GetTempPath(), "MasterDictionaries.Tests");
+
         public static string TempDir()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "md-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(temp, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }
