@@ -270,7 +270,6 @@ namespace MasterDictionaries
             this.button1.Click += new System.EventHandler(this.button1_Click);
             this.button10.Text = "Сохранить словарь";
             this.button10.Click += new System.EventHandler(this.button10_Click);
-            this.richTextBox1.ReadOnly = false;
             this.button3.Text = "Удалить первую строку";
             this.button3.Click += new System.EventHandler(this.button3_Click);
             this.button2.Text = "Удалить вторую строку";
