@@ -843,7 +843,7 @@ namespace MasterDictionaries
                 timer1.Enabled = false;
                 vKillWord();
                 vKillExcel();
-                System.Diagnostics.Process.Start(sFileSaveHide);
+                ts_proc.vOpenFile(sFileSaveHide);
 
             }
             if (fProc1)
@@ -852,7 +852,7 @@ namespace MasterDictionaries
                 timer1.Enabled = false;
                 vKillWord();
                 vKillExcel();
-                System.Diagnostics.Process.Start(sFileNameAll);
+                ts_proc.vOpenFile(sFileNameAll);
 
             }
             if (fSearch)
@@ -879,10 +879,7 @@ namespace MasterDictionaries
 
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process viProcess = new System.Diagnostics.Process();
-            viProcess.StartInfo.FileName = sCurDir + @"\readme.html";
-            viProcess.EnableRaisingEvents = true;
-            viProcess.Start();
+            ts_proc.vOpenFile(Path.Combine(sCurDir, "readme.html"));
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J07_OpenButtonsNeedTheFileThenLeaveItToTheTimer()
+        public void J07_OpenButtonsHandTheCheckedAndTheSavedDictionaryToTheDesktop()
         {
             Ui.Session(form =>
             {
@@ -166,12 +166,14 @@ namespace MasterDictionaries.Tests
                 Assert.StartsWith("Словарь  отсутствует!", Ui.Get<Label>(form, "label1").Text);
                 Ui.Click(form, "toolStripButton3");
                 Assert.StartsWith("Сформированный словарь  отсутствует!", Ui.Get<Label>(form, "label1").Text);
-                string path = Path.Combine(Ui.TempDir(), "d.txt");
-                File.WriteAllText(path, "a;b");
-                Ui.Set(form, "sFileNameAll", path);
-                Ui.Click(form, "toolStripButton2");
-                Assert.True(Ui.Get<bool>(form, "fProc1"));
-                Assert.True(Ui.Get<System.Windows.Forms.Timer>(form, "timer1").Enabled);
+                string dir = Ui.TempDir(), path = Path.Combine(dir, "d.txt"), saved = Path.Combine(dir, "s.txt");
+                File.WriteAllLines(path, new[] { "b#ar-01#;бэ", "a#ar-01#;а" }, Encoding.Default);
+                Ui.Answer(() => { Ui.Click(form, "button1"); Ui.Ticks(form); }, path, DialogResult.OK);
+                Assert.Equal(path, Ui.Opened(() => { Ui.Click(form, "toolStripButton2"); Ui.Ticks(form); }));
+                Ui.Check(form, "checkBox2");
+                Ui.Answer(() => Ui.Click(form, "button10"), saved);
+                Assert.Equal(saved, Ui.Opened(() => { Ui.Click(form, "toolStripButton3"); Ui.Ticks(form); }));
+                Assert.True(form.Visible);
             });
         }
 
@@ -417,7 +419,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J17_AboutBoxOpensAndHelpPageLiesBesideTheProgram()
+        public void J17_AboutBoxOpensAndHelpHandsThePageBesideTheProgramToTheDesktop()
         {
             Ui.Session(form =>
             {
@@ -425,7 +427,9 @@ namespace MasterDictionaries.Tests
                 AboutBox1 about = Application.OpenForms.OfType<AboutBox1>().Single();
                 Assert.Contains(about.Controls.Cast<Control>(), c => c.Text == "MasterDictionaries");
                 about.Dispose();
-                Assert.True(File.Exists(Path.Combine(Ui.Dir, "readme.html")));
+                string page = Path.Combine(Ui.Dir, "readme.html");
+                Assert.Equal(page, Ui.Opened(() => Ui.Click(form, "helpToolStripMenuItem")));
+                Assert.True(File.Exists(page));
             });
         }
 

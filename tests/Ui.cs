@@ -270,6 +270,16 @@ namespace MasterDictionaries.Tests
             return dir;
         }
 
+        /// <summary>Runs the action; returns the file the program handed to xdg-open (tests/xdg-open writes it down).</summary>
+        public static string Opened(Action action)
+        {
+            string log = Path.Combine(TempDir(), "xdg-open.log");
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            action();
+            Pump(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n"));
+            return File.ReadAllText(log).TrimEnd('\n');
+        }
+
         /// <summary>Loads a Unicode .txt dictionary for editing through button56, as a user does.</summary>
         public static List<string> LoadTxt(Form1 form, params string[] lines)
         {
