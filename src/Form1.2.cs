@@ -224,10 +224,9 @@ namespace MasterDictionaries
                     s = entry.Key.ToString();
                     if (!string.IsNullOrEmpty(s))
                     {
-                        // Keys are trimmed here. SortedList.Add throws ArgumentException if two
-                        // keys in slSortedList trim to the same text, for example "cat" and "cat
-                        // ".
-                        SortedList2.Add(s.Trim(), entry.Value.ToString());
+                        // Keys are trimmed when written, not here, so "cat" and "cat " stay two
+                        // keys and both lines are saved.
+                        SortedList2.Add(s, entry.Value.ToString());
                     }
                 }
                 if (SortedList2 != null)
@@ -238,7 +237,7 @@ namespace MasterDictionaries
                     {
                         try
                         {
-                            MyStringBuilder1.Append(entry1.Key.ToString() + ";" + entry1.Value.ToString() + "\r\n");
+                            MyStringBuilder1.Append(entry1.Key.ToString().Trim() + ";" + entry1.Value.ToString() + "\r\n");
                             progressBar1.Value++;
                         }
                         catch (System.Exception)
@@ -271,8 +270,10 @@ namespace MasterDictionaries
             }
             else
             {
-                // The default button is "No", so pressing Enter keeps the form as it is and the
-                // data stays unsaved but available.
+                // Word is quit without saving; saving again builds the document anew. The default
+                // button is "No", so pressing Enter keeps the form as it is and the data stays
+                // unsaved but available.
+                iSaveWord(0, "");
                 string s = "Вы не сохранили данные словаря, продолжить без сохранения?";
                 if (System.Windows.Forms.MessageBox.Show(s, "Предупреждение", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk,
                     MessageBoxDefaultButton.Button2) == DialogResult.No)
@@ -790,12 +791,12 @@ namespace MasterDictionaries
                 ref missing24, ref missing26, ref objFalse8, ref missing31);
             vsrgString1 = new string[this.worddocument.Paragraphs.Count];
             vsrgString2 = new string[this.worddocument.Paragraphs.Count];
-            // HomeKey and EndKey with wdCell select the document text so that all of it can be
+            // HomeKey and EndKey with wdStory select the document text so that all of it can be
             // read in one Range.Text call.
-            object unit1 = WdUnits.wdCell;
+            object unit1 = WdUnits.wdStory;
             object count1111 = WdMovementType.wdMove;
             this.wordapp.Selection.HomeKey(ref unit1, ref count1111);
-            unit1 = WdUnits.wdCell;
+            unit1 = WdUnits.wdStory;
             count1111 = WdMovementType.wdExtend; ;
             this.wordapp.Selection.EndKey(ref unit1, ref count1111);
 
@@ -862,8 +863,9 @@ namespace MasterDictionaries
             label1.Text = "Выполняется проверка словаря : " + sFileNameAll +
                 " Слов в словаре: " + Convert.ToString(this.worddocument.Paragraphs.Count) + ".";
             this.wordapp.Quit(ref saveOption2, ref saveOption1, ref missing6); //закрываем приложение.
-            button1.Enabled = false;
-            button1.Visible = false;
+            // With malformed lines button1 stays, as after vDicText, to choose the fixed file.
+            button1.Enabled = !flag1;
+            button1.Visible = !flag1;
             fYesCompares = false;
             slSortedList = new SortedList();
             // Both merge indices and the sorted list are reset before the timer starts comparing
@@ -877,9 +879,6 @@ namespace MasterDictionaries
             sb = null;
             progressBar1.Value = 0;
             fNext = true;
-            // The timer starts whether or not malformed lines were found. Only the label tells the
-            // two cases apart.
-            timer1.Enabled = true;
             if (flag1 == false)
             {
                 label1.ForeColor = Color.Red;
@@ -905,7 +904,7 @@ namespace MasterDictionaries
             }
             MyStringBuilder = null;
 
-            if (slSortedList != null)
+            if (slSortedList.Count != 0)
             {
                 MyStringBuilder = new StringBuilder();
                 foreach (DictionaryEntry entry in slSortedList)
@@ -971,6 +970,7 @@ namespace MasterDictionaries
             }
             else
             {
+                iSaveWord(0, "");
                 s = "Вы не сохранили данные словаря!!";
                 System.Windows.Forms.MessageBox.Show(s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -1079,10 +1079,10 @@ namespace MasterDictionaries
                 s = s + "Сравните текстовые файлы такого объема загружаются ~ 1-2 секунды!!";
                 System.Windows.Forms.MessageBox.Show(s, "OK!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            object unit1 = WdUnits.wdCell;
+            object unit1 = WdUnits.wdStory;
             object count1111 = WdMovementType.wdMove;
             this.wordapp.Selection.HomeKey(ref unit1, ref count1111);
-            unit1 = WdUnits.wdCell;
+            unit1 = WdUnits.wdStory;
             count1111 = WdMovementType.wdExtend; ;
             this.wordapp.Selection.EndKey(ref unit1, ref count1111);
 

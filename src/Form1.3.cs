@@ -405,8 +405,7 @@ namespace MasterDictionaries
                 return;
             }
             s = "Запись удалена из загруженного словаря!\n Не забудьте сохранить словарь при закрытии программы!";
-            // This success message is shown with the error icon.
-            MessageBox.Show(s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             rtbTrans.Text = ""; // очищаем обе строки чтоб показать, что запись удалена
             rtbChange.Text = "";
         }

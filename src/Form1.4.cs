@@ -903,9 +903,9 @@ namespace MasterDictionaries
 
         private void textBox54_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Blocks every non-digit key, including Backspace. Pasted text is not filtered, so
+            // Blocks every non-digit key except Backspace. Pasted text is not filtered, so
             // button76 still guards the parse.
-            if (!char.IsDigit(e.KeyChar))
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }

@@ -251,10 +251,11 @@ namespace MasterDictionaries
                         // character. For example, "run#ar-3)" gives s1 = "run" and s2 = "AR-3",
                         // then words = {"AR", "3"}, and the area name comes from vsrgAreas[2]. Any
                         // failure here is swallowed, and sAreasText keeps whatever was built
-                        // before the failure.
+                        // before the failure; a headword without "#" is shown whole.
                         try
                         {
                             s = vsrgString1[viJ];
+                            s1 = s;
                             int viPosEnter = s.IndexOf("#");
                             s1 = s.Substring(0, viPosEnter);
 
@@ -640,6 +641,8 @@ namespace MasterDictionaries
             fStyle = FontStyle.Bold | FontStyle.Italic;
             Font font = new Font("Arial", 10, fStyle);
             e.Graphics.DrawString(tControl.TabPages[e.Index].Text, font, Brushes.White, e.Bounds, sFormat);
+            font.Dispose();
+            sFormat.Dispose();
             //Create a new StringFormat object and set its Alignment 
             //and LineAlignment properties to Center.
             // Create a new Font using the Arial font family, 
@@ -693,15 +696,15 @@ namespace MasterDictionaries
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                ;
+                this.Text = ex.Message;
             }
         }
 
         private void zast2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.saveFileDialog1.Filter = "bmp файлы(*.bmp)|*.bmp|jpg файлы(*.jpg)|*.jpg|jpeg файлы(*.jpeg)|*.jpeg|gif файлы(*.gif)|*.gif|ping файлы(*.png)|*.png";
+            this.openFileDialog1.Filter = "bmp файлы(*.bmp)|*.bmp|jpg файлы(*.jpg)|*.jpg|jpeg файлы(*.jpeg)|*.jpeg|gif файлы(*.gif)|*.gif|ping файлы(*.png)|*.png";
             try
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -712,12 +715,13 @@ namespace MasterDictionaries
                     Bitmap viBitmap = new Bitmap(openFileDialog1.FileName);
                     MemoryStream viMS = new MemoryStream();
                     viBitmap.Save(viMS, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    viBitmap.Dispose();
                     pictureBox1.Image = Image.FromStream(viMS);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                ;
+                this.Text = ex.Message;
             }
         }
 

@@ -154,6 +154,13 @@ namespace MasterDictionaries.Tests
                     Assert.Equal(sorted, File.ReadAllLines(saved, encoding).Where(l => l != ""));
                 }
                 Assert.Equal(0xFF, File.ReadAllBytes(Path.Combine(dir, "u.txt"))[0]);
+                // headwords that differ only by a trailing space both stay in the sorted .doc
+                File.WriteAllLines(path, new[] { "cat;кот", "cat ;кошка" }, Encoding.Default);
+                Ui.Check(form, "checkBox3");
+                Ui.Answer(() => { Ui.Click(form, "button1"); Ui.Ticks(form); }, path, DialogResult.OK);
+                Ui.Check(form, "checkBox1");
+                Ui.Answer(() => Ui.Click(form, "button10"), Path.Combine(dir, "t.doc"));
+                Assert.Equal(new[] { "cat;кот", "cat;кошка" }, File.ReadAllLines(Path.Combine(dir, "t.doc")).Where(l => l != ""));
             });
         }
 

@@ -12,7 +12,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdOriginalFormat { wdOriginalDocumentFormat = 1 }
     public enum WdSaveOptions { wdDoNotSaveChanges = 0 }
     public enum WdSaveFormat { wdFormatDocument = 0 }
-    public enum WdUnits { wdCell = 12 }
+    public enum WdUnits { wdStory = 6 }
     public enum WdMovementType { wdMove = 0, wdExtend = 1 }
 
     public class Application
@@ -144,6 +144,7 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
+    /// <summary>HomeKey and EndKey move to the start and the end of the document (wdStory).</summary>
     public class Selection
     {
         private readonly Application app;
