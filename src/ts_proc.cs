@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 
 /// <summary>
-/// системные процедуры помощи (Form1.3.cs imports it as po)
+/// системные процедуры помощи (Form1.Editing.cs imports it as po)
 /// </summary>
 static class ts_proc
 {
