@@ -5,7 +5,6 @@ namespace MasterDictionaries
     using System.Data;
     using System.Drawing;
     using System.IO;
-    using System.Runtime.CompilerServices;
     using System.Text;
     using System.Windows.Forms;
 
@@ -18,7 +17,6 @@ namespace MasterDictionaries
         /// </summary>
         private void vLoadAllDic(int viGde)
         {
-            string str2;
             switch (viGde)
             {
                 case 0:
@@ -59,12 +57,8 @@ namespace MasterDictionaries
                 // cancelled or failed. In that case the labels and button keep their old state.
                 if (this.workDict != null)
                 {
-                    Label label = this.label8;
-                    str2 = "Загружен словарь: " + this.sFileNameAll + " объемом " + Convert.ToString(this.workDict.Count) + " записей!";
-                    label.Text = str2;
-                    label = this.label11;
-                    str2 = "Загружен словарь: " + this.sFileNameAll + " объемом " + Convert.ToString(this.workDict.Count) + " записей!";
-                    label.Text = str2;
+                    this.label8.Text = "Загружен словарь: " + this.sFileNameAll + " объемом " + Convert.ToString(this.workDict.Count) + " записей!";
+                    this.label11.Text = "Загружен словарь: " + this.sFileNameAll + " объемом " + Convert.ToString(this.workDict.Count) + " записей!";
                     // Only button56 switches to save mode, even when the load came from button119.
                     this.button56.Text = "Сохранить словарь";
                     this.fYesChange = false;
@@ -349,239 +343,234 @@ namespace MasterDictionaries
         private void vTranslateInput()
         {
             int tag;
-            int num2;
-            string str = string.Empty;
+            int i;
             this.richTextBox7.Text = string.Empty;
             if (this.workDict == null)
             {
-                str = "Не загружен словарь, устраните!";
-                MessageBox.Show(str, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Не загружен словарь, устраните!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {
-                string key = this.richTextBox8.Text;
-                if (!string.IsNullOrEmpty(key) && (key != ""))
+                string sInput = this.richTextBox8.Text;
+                if (!string.IsNullOrEmpty(sInput))
                 {
                     // tag starts at 5, outside the 1–4 cases, so when no radio button is checked
-                    // str stays empty and there is no language filter.
+                    // sFilter stays empty and there is no language filter.
                     tag = 5;
-                    str = string.Empty;
-                    for (num2 = 0; num2 < this.tbLpLang.Controls.Count; num2++)
+                    string sFilter = string.Empty;
+                    for (i = 0; i < this.tbLpLang.Controls.Count; i++)
                     {
                         // The type-name check skips controls in the panel that are not radio
                         // buttons. Only the first checked one is used.
-                        if ((Convert.ToString(this.tbLpLang.Controls[num2].GetType().Name) == "RadioButton") && (this.tbLpLang.Controls[num2] as RadioButton).Checked)
+                        if ((this.tbLpLang.Controls[i].GetType().Name == "RadioButton") && (this.tbLpLang.Controls[i] as RadioButton).Checked)
                         {
-                            tag = Convert.ToInt32((this.tbLpLang.Controls[num2] as RadioButton).Tag);
+                            tag = Convert.ToInt32(this.tbLpLang.Controls[i].Tag);
                             break;
                         }
                     }
                     switch (tag)
                     {
                         case 1:
-                            str = "#ar-";
+                            sFilter = "#ar-";
                             break;
 
                         case 2:
-                            str = "#ra-";
+                            sFilter = "#ra-";
                             break;
 
                         case 3:
-                            str = "#dr-";
+                            sFilter = "#dr-";
                             break;
 
                         case 4:
-                            str = "#rd-";
+                            sFilter = "#rd-";
                             break;
                     }
                     // tag starts at 9, outside the 1–8 cases, so with no area checked only the
                     // language part, if any, is added to the filter.
                     tag = 9;
-                    for (num2 = 0; num2 < this.tableLayoutPanel7.Controls.Count; num2++)
+                    for (i = 0; i < this.tableLayoutPanel7.Controls.Count; i++)
                     {
-                        if ((Convert.ToString(this.tableLayoutPanel7.Controls[num2].GetType().Name) == "RadioButton") && (this.tableLayoutPanel7.Controls[num2] as RadioButton).Checked)
+                        if ((this.tableLayoutPanel7.Controls[i].GetType().Name == "RadioButton") && (this.tableLayoutPanel7.Controls[i] as RadioButton).Checked)
                         {
-                            tag = Convert.ToInt32((this.tableLayoutPanel7.Controls[num2] as RadioButton).Tag);
+                            tag = Convert.ToInt32(this.tableLayoutPanel7.Controls[i].Tag);
                             break;
                         }
                     }
                     switch (tag)
                     {
                         case 1:
-                            str = str + "01#";
+                            sFilter = sFilter + "01#";
                             break;
 
                         case 2:
-                            str = str + "02#";
+                            sFilter = sFilter + "02#";
                             break;
 
                         case 3:
-                            str = str + "03#";
+                            sFilter = sFilter + "03#";
                             break;
 
                         case 4:
-                            str = str + "04#";
+                            sFilter = sFilter + "04#";
                             break;
 
                         case 5:
-                            str = str + "05#";
+                            sFilter = sFilter + "05#";
                             break;
 
                         case 6:
-                            str = str + "06#";
+                            sFilter = sFilter + "06#";
                             break;
 
                         case 7:
-                            str = str + "07#";
+                            sFilter = sFilter + "07#";
                             break;
 
                         case 8:
-                            str = str + "08#";
+                            sFilter = sFilter + "08#";
                             break;
                     }
-                    SortedList list = new SortedList();
-                    // num3 starts at int.MaxValue so the first longer match is always taken as the
-                    // shortest so far. After that, a shorter match moves the old str4 into the
-                    // sorted list and takes its place.
-                    int num3 = 0x7fffffff;
-                    string s = string.Empty;
-                    string str4 = string.Empty;
-                    string str5 = string.Empty;
-                    // str6 keeps the built filter, for example "#ar-03#", because str is reused
-                    // for each key in the loop below.
-                    string str6 = str;
-                    // Collects prefix matches into up to three groups: s holds the last key whose
-                    // length equals the input, str4 the shortest longer key seen so far, and list
-                    // every other longer key. When str6 is not empty, a key also has to contain it
-                    // to count.
+                    SortedList slLonger = new SortedList();
+                    // viShortest starts at int.MaxValue so the first longer match is always taken
+                    // as the shortest so far. After that, a shorter match moves the old sShortest
+                    // into the sorted list and takes its place.
+                    int viShortest = int.MaxValue;
+                    string sExact = string.Empty;
+                    string sShortest = string.Empty;
+                    string sValue = string.Empty;
+                    // Collects prefix matches into up to three groups: sExact holds the last key
+                    // whose length equals the input, sShortest the shortest longer key seen so far,
+                    // and slLonger every other longer key. When sFilter is not empty, a key also
+                    // has to contain it to count.
                     foreach (DictionaryEntry entry in this.workDict.HashTable)
                     {
-                        str = (string)entry.Key;
-                        // Keys shorter than the input are skipped, so Substring(0, key.Length)
+                        string sKey = (string)entry.Key;
+                        // Keys shorter than the input are skipped, so Substring(0, sInput.Length)
                         // below never runs past the end of the key.
-                        if (str.Length >= key.Length)
+                        if (sKey.Length >= sInput.Length)
                         {
                             // An equal-length key matches only if it is the input itself, ignoring
-                            // case. Its text and whatever key search parts str6 holds take up the
-                            // same span, so a key with a suffix will not also contain str6 here.
-                            if (str.Length == key.Length)
+                            // case. Its text and whatever key search parts sFilter holds take up
+                            // the same span, so a key with a suffix will not also contain sFilter here.
+                            if (sKey.Length == sInput.Length)
                             {
-                                if (str6 == string.Empty)
+                                if (sFilter == string.Empty)
                                 {
-                                    if (str.Substring(0, key.Length).ToUpper() == key.ToUpper())
+                                    if (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper())
                                     {
-                                        s = str + ";   " + ((string)entry.Value);
+                                        sExact = sKey + ";   " + (string)entry.Value;
                                     }
                                 }
-                                else if (str.Contains(str6) && (str.Substring(0, key.Length).ToUpper() == key.ToUpper()))
+                                else if (sKey.Contains(sFilter) && (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper()))
                                 {
-                                    s = str + ";   " + ((string)entry.Value);
+                                    sExact = sKey + ";   " + (string)entry.Value;
                                 }
                             }
-                            else if (num3 > str.Length)
+                            else if (viShortest > sKey.Length)
                             {
-                                // On the first longer match there is no previous str4 to move into
-                                // the list, so it is only recorded.
-                                if (num3 == 0x7fffffff)
+                                // On the first longer match there is no previous sShortest to move
+                                // into the list, so it is only recorded.
+                                if (viShortest == int.MaxValue)
                                 {
-                                    if (str.Substring(0, key.Length).ToUpper() == key.ToUpper())
+                                    if (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper())
                                     {
-                                        if (str6 == string.Empty)
+                                        if (sFilter == string.Empty)
                                         {
-                                            str4 = str + ";  " + ((string)entry.Value);
-                                            num3 = str.Length;
+                                            sShortest = sKey + ";  " + (string)entry.Value;
+                                            viShortest = sKey.Length;
                                         }
-                                        else if (str.Contains(str6))
+                                        else if (sKey.Contains(sFilter))
                                         {
-                                            str4 = str + ";  " + ((string)entry.Value);
-                                            num3 = str.Length;
+                                            sShortest = sKey + ";  " + (string)entry.Value;
+                                            viShortest = sKey.Length;
                                         }
                                     }
                                 }
-                                else if (str6 == string.Empty)
+                                else if (sFilter == string.Empty)
                                 {
-                                    if (str.Substring(0, key.Length).ToUpper() == key.ToUpper())
+                                    if (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper())
                                     {
-                                        // str4 was built as key + ";  " + value, so it splits at
-                                        // the first ';'. If the key itself held a ';', the split
+                                        // sShortest was built as key + ";  " + value, so it splits
+                                        // at the first ';'. If the key itself held a ';', the split
                                         // would fall inside the key instead.
-                                        this.s1 = str4.Substring(0, str4.IndexOf(";"));
-                                        str5 = str4.Substring(str4.IndexOf(";") + 1, (str4.Length - str4.IndexOf(";")) - 1);
+                                        this.s1 = sShortest.Substring(0, sShortest.IndexOf(";"));
+                                        sValue = sShortest.Substring(sShortest.IndexOf(";") + 1, (sShortest.Length - sShortest.IndexOf(";")) - 1);
                                         // SortedList.Add throws on a duplicate key. Because keys
                                         // come from the dictionary's hashtable, each key is met
                                         // only once here.
-                                        list.Add(this.s1, str5.Trim());
-                                        str4 = str + ";  " + ((string)entry.Value);
-                                        num3 = str.Length;
+                                        slLonger.Add(this.s1, sValue.Trim());
+                                        sShortest = sKey + ";  " + (string)entry.Value;
+                                        viShortest = sKey.Length;
                                     }
                                 }
-                                else if (str.Contains(str6) && (str.Substring(0, key.Length).ToUpper() == key.ToUpper()))
+                                else if (sKey.Contains(sFilter) && (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper()))
                                 {
-                                    this.s1 = str4.Substring(0, str4.IndexOf(";"));
-                                    str5 = str4.Substring(str4.IndexOf(";") + 1, (str4.Length - str4.IndexOf(";")) - 1);
-                                    list.Add(this.s1, str5.Trim());
-                                    str4 = str + ";  " + ((string)entry.Value);
-                                    num3 = str.Length;
+                                    this.s1 = sShortest.Substring(0, sShortest.IndexOf(";"));
+                                    sValue = sShortest.Substring(sShortest.IndexOf(";") + 1, (sShortest.Length - sShortest.IndexOf(";")) - 1);
+                                    slLonger.Add(this.s1, sValue.Trim());
+                                    sShortest = sKey + ";  " + (string)entry.Value;
+                                    viShortest = sKey.Length;
                                 }
                             }
-                            else if (str6 == string.Empty)
+                            else if (sFilter == string.Empty)
                             {
-                                if (str.Substring(0, key.Length).ToUpper() == key.ToUpper())
+                                if (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper())
                                 {
-                                    // A longer key that is not shorter than num3 goes straight
-                                    // into the sorted list, so the output is ordered by key string
-                                    // and not by length.
-                                    list.Add(str, (string)entry.Value);
+                                    // A longer key that is not shorter than viShortest goes
+                                    // straight into the sorted list, so the output is ordered by
+                                    // key string and not by length.
+                                    slLonger.Add(sKey, (string)entry.Value);
                                 }
                             }
-                            else if (str.Contains(str6) && (str.Substring(0, key.Length).ToUpper() == key.ToUpper()))
+                            else if (sKey.Contains(sFilter) && (sKey.Substring(0, sInput.Length).ToUpper() == sInput.ToUpper()))
                             {
-                                list.Add(str, (string)entry.Value);
+                                slLonger.Add(sKey, (string)entry.Value);
                             }
                         }
                     }
-                    StringBuilder builder = new StringBuilder();
-                    StringBuilder builder2 = new StringBuilder();
+                    StringBuilder sbResult = new StringBuilder();
+                    StringBuilder sbSeparator = new StringBuilder();
                     // Builds the separator line printed after each result: sDelimiter3 repeated
                     // viNumRepeat times. For example, "-" with viNumRepeat = 3 gives "---", and
                     // zero gives an empty line.
-                    for (num2 = 0; num2 < this.viNumRepeat; num2++)
+                    for (i = 0; i < this.viNumRepeat; i++)
                     {
-                        builder2.Append(this.sDelimiter3);
+                        sbSeparator.Append(this.sDelimiter3);
                     }
                     // Output order is the exact-length match first, then the shortest longer
                     // match, then the rest in key order.
-                    if (!string.IsNullOrEmpty(s))
+                    if (!string.IsNullOrEmpty(sExact))
                     {
-                        builder.Append(s + Environment.NewLine + builder2.ToString() + Environment.NewLine);
+                        sbResult.Append(sExact + Environment.NewLine + sbSeparator.ToString() + Environment.NewLine);
                     }
-                    if (!string.IsNullOrEmpty(str4))
+                    if (!string.IsNullOrEmpty(sShortest))
                     {
-                        builder.Append(str4 + Environment.NewLine + builder2.ToString() + Environment.NewLine);
+                        sbResult.Append(sShortest + Environment.NewLine + sbSeparator.ToString() + Environment.NewLine);
                     }
-                    foreach (DictionaryEntry entry2 in list)
+                    foreach (DictionaryEntry entry in slLonger)
                     {
-                        builder.Append(string.Concat(new object[] { entry2.Key, "   ", entry2.Value, Environment.NewLine, builder2.ToString(), Environment.NewLine }));
+                        sbResult.Append(entry.Key + "   " + entry.Value + Environment.NewLine + sbSeparator.ToString() + Environment.NewLine);
                     }
-                    str = builder.ToString();
+                    string sResult = sbResult.ToString();
                     // Turns the key suffixes into readable labels. For example, "word#ar-03#"
                     // becomes "word (Англо - Русский словарь " followed by vsrgAreas[2] and ") ".
                     // The "#xx" replacements must run before the "-NN#" ones, because the language
                     // code sits right before the area number.
-                    str = str.Replace("#ar", " (Англо - Русский словарь ");
-                    str = str.Replace("#ra", " (Русско - Английский словарь ");
-                    str = str.Replace("#dr", " (Немецко - Русский словарь словарь ");
-                    str = str.Replace("#rd", " (Русско - Немецкий словарь ");
+                    sResult = sResult.Replace("#ar", " (Англо - Русский словарь ");
+                    sResult = sResult.Replace("#ra", " (Русско - Английский словарь ");
+                    sResult = sResult.Replace("#dr", " (Немецко - Русский словарь словарь ");
+                    sResult = sResult.Replace("#rd", " (Русско - Немецкий словарь ");
                     // vsrgAreas needs at least 8 items for these indexes.
-                    str = str.Replace("-01#", this.vsrgAreas[0] + ") ");
-                    str = str.Replace("-02#", this.vsrgAreas[1] + ") ");
-                    str = str.Replace("-03#", this.vsrgAreas[2] + ") ");
-                    str = str.Replace("-04#", this.vsrgAreas[3] + ") ");
-                    str = str.Replace("-05#", this.vsrgAreas[4] + ") ");
-                    str = str.Replace("-06#", this.vsrgAreas[5] + ") ");
-                    str = str.Replace("-07#", this.vsrgAreas[6] + ") ");
-                    str = str.Replace("-08#", this.vsrgAreas[7] + ") ");
-                    this.richTextBox7.Text = str;
+                    sResult = sResult.Replace("-01#", this.vsrgAreas[0] + ") ");
+                    sResult = sResult.Replace("-02#", this.vsrgAreas[1] + ") ");
+                    sResult = sResult.Replace("-03#", this.vsrgAreas[2] + ") ");
+                    sResult = sResult.Replace("-04#", this.vsrgAreas[3] + ") ");
+                    sResult = sResult.Replace("-05#", this.vsrgAreas[4] + ") ");
+                    sResult = sResult.Replace("-06#", this.vsrgAreas[5] + ") ");
+                    sResult = sResult.Replace("-07#", this.vsrgAreas[6] + ") ");
+                    sResult = sResult.Replace("-08#", this.vsrgAreas[7] + ") ");
+                    this.richTextBox7.Text = sResult;
                 }
             }
         }
@@ -711,17 +700,17 @@ namespace MasterDictionaries
         {
             for (int index = 0; index < this.tableLayoutPanel4.Controls.Count; index++)
             {
-                if (Convert.ToString(this.tableLayoutPanel4.Controls[index].GetType().Name) == "Button")
+                if (this.tableLayoutPanel4.Controls[index].GetType().Name == "Button")
                 {
-                    (this.tableLayoutPanel4.Controls[index] as Button).ForeColor = this.objForeColorDct;
+                    this.tableLayoutPanel4.Controls[index].ForeColor = this.objForeColorDct;
                 }
-                if (Convert.ToString(this.tableLayoutPanel4.Controls[index].GetType().Name) == "Label")
+                if (this.tableLayoutPanel4.Controls[index].GetType().Name == "Label")
                 {
-                    (this.tableLayoutPanel4.Controls[index] as Label).ForeColor = this.objForeColorDct;
+                    this.tableLayoutPanel4.Controls[index].ForeColor = this.objForeColorDct;
                 }
-                if (Convert.ToString(this.tableLayoutPanel4.Controls[index].GetType().Name) == "CheckBox")
+                if (this.tableLayoutPanel4.Controls[index].GetType().Name == "CheckBox")
                 {
-                    (this.tableLayoutPanel4.Controls[index] as CheckBox).ForeColor = this.objForeColorDct;
+                    this.tableLayoutPanel4.Controls[index].ForeColor = this.objForeColorDct;
                 }
             }
         }
@@ -730,17 +719,17 @@ namespace MasterDictionaries
         {
             for (int index = 0; index < this.tableLayoutPanel2.Controls.Count; index++)
             {
-                if (Convert.ToString(this.tableLayoutPanel2.Controls[index].GetType().Name) == "Button")
+                if (this.tableLayoutPanel2.Controls[index].GetType().Name == "Button")
                 {
-                    (this.tableLayoutPanel2.Controls[index] as Button).ForeColor = this.objForeColorDict;
+                    this.tableLayoutPanel2.Controls[index].ForeColor = this.objForeColorDict;
                 }
-                if (Convert.ToString(this.tableLayoutPanel2.Controls[index].GetType().Name) == "Label")
+                if (this.tableLayoutPanel2.Controls[index].GetType().Name == "Label")
                 {
-                    (this.tableLayoutPanel2.Controls[index] as Label).ForeColor = this.objForeColorDict;
+                    this.tableLayoutPanel2.Controls[index].ForeColor = this.objForeColorDict;
                 }
-                if (Convert.ToString(this.tableLayoutPanel2.Controls[index].GetType().Name) == "CheckBox")
+                if (this.tableLayoutPanel2.Controls[index].GetType().Name == "CheckBox")
                 {
-                    (this.tableLayoutPanel2.Controls[index] as CheckBox).ForeColor = this.objForeColorDict;
+                    this.tableLayoutPanel2.Controls[index].ForeColor = this.objForeColorDict;
                 }
             }
         }
@@ -776,9 +765,9 @@ namespace MasterDictionaries
         {
             for (int index = 0; index < this.tableLayoutPanel2.Controls.Count; index++)
             {
-                if (Convert.ToString(this.tableLayoutPanel2.Controls[index].GetType().Name) == "Button")
+                if (this.tableLayoutPanel2.Controls[index].GetType().Name == "Button")
                 {
-                    (this.tableLayoutPanel2.Controls[index] as Button).BackColor = this.objBackColorDictButton;
+                    this.tableLayoutPanel2.Controls[index].BackColor = this.objBackColorDictButton;
                 }
             }
         }
@@ -796,9 +785,9 @@ namespace MasterDictionaries
         {
             for (int index = 0; index < this.tableLayoutPanel4.Controls.Count; index++)
             {
-                if (Convert.ToString(this.tableLayoutPanel4.Controls[index].GetType().Name) == "Button")
+                if (this.tableLayoutPanel4.Controls[index].GetType().Name == "Button")
                 {
-                    (this.tableLayoutPanel4.Controls[index] as Button).BackColor = this.objBackColorDctButton;
+                    this.tableLayoutPanel4.Controls[index].BackColor = this.objBackColorDctButton;
                 }
             }
         }
@@ -965,14 +954,12 @@ namespace MasterDictionaries
                 this.workDict = null;
                 this.label8.Text = "Словарь выгружен из памяти!";
                 this.label11.Text = "Словарь выгружен из памяти!";
-                this.label11.Text = "Словарь выгружен из памяти!";
             }
             else
             {
                 this.s = "Словарь не загружен - выгружать нечего!";
                 MessageBox.Show(this.s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.label8.Text = "";
-                this.label11.Text = "";
                 this.label11.Text = "";
             }
             this.button56.Text = "Загрузить проверенный словарь для редактирования";
@@ -1025,16 +1012,13 @@ namespace MasterDictionaries
                     // editors need ";N;" in their Области field, where N is the button's Tag.
                     if (SessionLogin != "ADMIN")
                     {
-                        string tagg = (sender as RadioButton).Tag.ToString();
-                        int nn = int.Parse(tagg);
-                        DataRow[] dataRowArray = null;
-                        string path = "firma.mdb";
-                        includeclass iclass = new includeclass(this.sCurDir + @"\" + path);
+                        int viArea = int.Parse((sender as RadioButton).Tag.ToString());
+                        includeclass iclass = new includeclass(this.sCurDir + @"\firma.mdb");
                         // Single quotes are doubled so the login can be embedded in the SQL string
                         // literal.
                         string sqlSource = "select * from users where Логин='" + (SessionLogin ?? string.Empty).Replace("'", "''") + "'";
                         this.s = string.Empty;
-                        dataRowArray = iclass.drReaBD(sqlSource);
+                        DataRow[] dataRowArray = iclass.drReaBD(sqlSource);
                         if ((dataRowArray != null) && (dataRowArray.Length > 0))
                         {
                             foreach (DataRow row in dataRowArray)
@@ -1042,7 +1026,7 @@ namespace MasterDictionaries
                                 this.s = row["Области"].ToString();
                                 // The semicolon wrapping keeps area 1 from matching inside ";12;".
                                 // The stored list therefore needs a leading and trailing ';'.
-                                this.s1 = ";" + nn.ToString() + ";";
+                                this.s1 = ";" + viArea.ToString() + ";";
                                 if (!this.s.Contains(this.s1))
                                 {
                                     this.s = "Извините, но вам не предоставлена возможность редактировать словарь в данной Области";
@@ -1057,7 +1041,6 @@ namespace MasterDictionaries
                             this.s = "Ошибка выбора параметра Области";
                             MessageBox.Show(this.s, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
-                        iclass = null;
                     }
                 }
                 else
