@@ -26,7 +26,7 @@ namespace MasterDictionaries
             // Appends the right-hand entry to the left-hand one, joined by sDelimiter2 and a
             // space. If the left box is empty, the right text simply replaces it.
             s = richTextBox1.Text;
-            if (!string.IsNullOrEmpty(s) && s != "")
+            if (!string.IsNullOrEmpty(s))
             {
                 richTextBox1.Text = s.Trim() + sDelimiter2 + " " + richTextBox3.Text;
             }
@@ -61,7 +61,7 @@ namespace MasterDictionaries
             // Mirror of button4_Click: the left entry is appended to the right one, and the pair
             // at viJ is the one blanked.
             s = richTextBox3.Text;
-            if (!string.IsNullOrEmpty(s) && s != "")
+            if (!string.IsNullOrEmpty(s))
             {
                 richTextBox3.Text = s.Trim() + sDelimiter2 + " " + richTextBox1.Text;
             }
@@ -152,10 +152,9 @@ namespace MasterDictionaries
 
             #region doc
 
-            object missing1 = Type.Missing;
-            object SaveOption1 = WdOriginalFormat.wdOriginalDocumentFormat;
-            object Missing1 = Type.Missing;
-            object SaveOption2 = WdSaveOptions.wdDoNotSaveChanges;
+            object missing = Type.Missing;
+            object originalFormat = WdOriginalFormat.wdOriginalDocumentFormat;
+            object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
             // Mode 0 opens a new blank document in a hidden Word instance and sets wordparagraph
             // to its first paragraph. A return of 1 means Word could not be started; the reason is
             // shown in the form title.
@@ -169,7 +168,7 @@ namespace MasterDictionaries
                 {
                     progressBar1.Value = 0;
                     progressBar1.Maximum = vsrgString1.Length;
-                    StringBuilder MyStringBuilder1 = new StringBuilder();
+                    StringBuilder sbText = new StringBuilder();
                     // Each non-empty word becomes one "word;translation" line with CRLF. Empty
                     // slots, including pairs blanked by a merge, are skipped but still advance the
                     // progress bar, so it ends at Maximum.
@@ -186,7 +185,7 @@ namespace MasterDictionaries
                             {
                                 s1 = s1.Trim();
                             }
-                            MyStringBuilder1.Append(s + ";" + s1 + "\r\n");
+                            sbText.Append(s + ";" + s1 + "\r\n");
                         }
                         else
                         {
@@ -198,7 +197,7 @@ namespace MasterDictionaries
                     // The whole text goes into Word in one Range assignment. Word then starts a
                     // new paragraph at each CR, which is much faster than adding paragraphs one by
                     // one.
-                    wordparagraph.Range.Text = MyStringBuilder1.ToString();
+                    wordparagraph.Range.Text = sbText.ToString();
                     progressBar1.Value = progressBar1.Maximum;
                 }
                 catch (Exception)
@@ -207,7 +206,7 @@ namespace MasterDictionaries
                     label1.Text = "Ошибка при формировании словаря!!";
                     // Closes the hidden Word instance without saving, so no orphan process stays
                     // behind after a failed build.
-                    wordapp.Quit(ref SaveOption2, ref SaveOption1, ref Missing1);
+                    wordapp.Quit(ref saveChanges, ref originalFormat, ref missing);
                     return;
                 }
             }
@@ -217,8 +216,8 @@ namespace MasterDictionaries
 
                 // SortedList orders keys with the current culture's comparer, so the output is
                 // sorted alphabetically by word.
-                SortedList SortedList2 = new SortedList();
-                StringBuilder MyStringBuilder1 = new StringBuilder();
+                SortedList slSorted = new SortedList();
+                StringBuilder sbText = new StringBuilder();
                 foreach (DictionaryEntry entry in slSortedList)
                 {
                     s = entry.Key.ToString();
@@ -226,18 +225,18 @@ namespace MasterDictionaries
                     {
                         // Keys are trimmed when written, not here, so "cat" and "cat " stay two
                         // keys and both lines are saved.
-                        SortedList2.Add(s, entry.Value.ToString());
+                        slSorted.Add(s, entry.Value.ToString());
                     }
                 }
-                if (SortedList2 != null)
+                if (slSorted != null)
                 {
                     progressBar1.Value = 0;
-                    progressBar1.Maximum = SortedList2.Count;
-                    foreach (DictionaryEntry entry1 in SortedList2)
+                    progressBar1.Maximum = slSorted.Count;
+                    foreach (DictionaryEntry entry1 in slSorted)
                     {
                         try
                         {
-                            MyStringBuilder1.Append(entry1.Key.ToString().Trim() + ";" + entry1.Value.ToString() + "\r\n");
+                            sbText.Append(entry1.Key.ToString().Trim() + ";" + entry1.Value.ToString() + "\r\n");
                             progressBar1.Value++;
                         }
                         catch (System.Exception)
@@ -248,11 +247,11 @@ namespace MasterDictionaries
                     }
                     // Word paragraphs are indexed from 1, so wordparagraphs[1] is the first
                     // paragraph of the document.
-                    this.worddocument.Paragraphs.Add(ref missing1);
+                    this.worddocument.Paragraphs.Add(ref missing);
                     this.wordparagraphs = this.worddocument.Paragraphs;
                     this.wordparagraph = wordparagraphs[1];
                     //-- заполняем--
-                    wordparagraph.Range.Text = MyStringBuilder1.ToString();
+                    wordparagraph.Range.Text = sbText.ToString();
                 }
                 #endregion сортировка по английскому слову
             }
@@ -325,45 +324,33 @@ namespace MasterDictionaries
                 // quit this instance through iSaveWord.
                 this.wordapp = new Microsoft.Office.Interop.Word.Application();
                 wordapp.Visible = false;
-                object missing1 = Type.Missing;
-                object missing2 = false;
-                object missing3 = Type.Missing;
-                object missing4 = WdNewDocumentType.wdNewBlankDocument;
-                object filename1 = sFileName;
-                object objTrue1 = true;
-                object objFalse1 = false;
-                object missing5 = Type.Missing;
-                object missing6 = Type.Missing;
-                object missing7 = Type.Missing;
-                object missing7_1 = false;
-                object missing7_2 = Type.Missing;
-                object missing7_3 = Type.Missing;
-                object missing7_4 = Type.Missing;
-                object missing7_5 = Type.Missing;
+                object missing = Type.Missing;
+                object newTemplate = false;
+                object documentType = WdNewDocumentType.wdNewBlankDocument;
+                object fileName = sFileName;
+                object confirmConversions = true;
+                object readOnly = false;
+                object addToRecentFiles = true;
+                object revert = false;
+                object visible = true;
+                object noEncodingDialog = false;
 
-                object objTrue2 = true;
-                object missing8 = Type.Missing;
-                object missing9 = Type.Missing;
-
-                object objFalse2 = false;
-                object missing10 = Type.Missing;
-
-                // 0 creates a blank document. Any other value opens sFileName read-only without
-                // adding it to the recent files list. Open's argument order is fixed by the Word
+                // 0 creates a blank document. Any other value opens sFileName for editing and
+                // adds it to the recent files list. Open's argument order is fixed by the Word
                 // object model, so the ref objects must stay in this sequence.
                 if (viGde == 0)
                 {
-                    this.worddocument = this.wordapp.Documents.Add(ref missing1, ref missing2, ref missing4, ref objTrue2);
+                    this.worddocument = this.wordapp.Documents.Add(ref missing, ref newTemplate, ref documentType, ref visible);
                     this.wordparagraphs = this.worddocument.Paragraphs;
                     // Adds a paragraph so that wordparagraphs[1] exists even in a fresh document.
-                    this.worddocument.Paragraphs.Add(ref missing3);
+                    this.worddocument.Paragraphs.Add(ref missing);
                     this.wordparagraphs = this.worddocument.Paragraphs;
                     this.wordparagraph = wordparagraphs[1];
                 }
                 else
                 {
-                    this.worddocument = wordapp.Documents.Open(ref filename1, ref objTrue1, ref objFalse1, ref objTrue1, ref missing5, ref missing6,
-                    ref missing7_1, ref missing7_2, ref missing7_3, ref missing7_4, ref missing7_5, ref objTrue2, ref missing8, ref missing9, ref objFalse2, ref missing10);
+                    this.worddocument = wordapp.Documents.Open(ref fileName, ref confirmConversions, ref readOnly, ref addToRecentFiles, ref missing, ref missing,
+                    ref revert, ref missing, ref missing, ref missing, ref missing, ref visible, ref missing, ref missing, ref noEncodingDialog, ref missing);
                 }
             }
             catch (System.Exception e)
@@ -376,7 +363,7 @@ namespace MasterDictionaries
         }
 
         /// <summary>
-        /// Сохранение sev объекта doc
+        /// Сохранение объекта doc
         /// </summary>
         /// <param name="viGde"> 0 -Не сохнарять файл, 1 -сохранять файл</param>
         /// <param name="sFileName">имя сохраняемого файла Word</param>
@@ -386,10 +373,10 @@ namespace MasterDictionaries
             // objects. Type.Missing leaves Word's default for that option.
             object filename = sFileName;
             object saveFormat = WdSaveFormat.wdFormatDocument;
-            object defaultButton2 = false;
-            object writePasswordDocument = "";
-            object revert1 = false;
-            object passwordDocument = "";
+            object lockComments = false;
+            object password = "";
+            object addToRecentFiles = false;
+            object writePassword = "";
             object readOnlyRecommended = false;
 
             object embedFonts = false;
@@ -402,9 +389,9 @@ namespace MasterDictionaries
             object lineEnding = Type.Missing;
             object addBiDiMarks = Type.Missing;
 
-            object SaveOption2 = WdSaveOptions.wdDoNotSaveChanges;
-            object SaveOption1 = WdOriginalFormat.wdOriginalDocumentFormat;
-            object Missing1 = Type.Missing;
+            object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+            object originalFormat = WdOriginalFormat.wdOriginalDocumentFormat;
+            object missing = Type.Missing;
 
             try
             {
@@ -412,32 +399,32 @@ namespace MasterDictionaries
                 // this to release the document they opened.
                 if (viGde == 1)
                 {
-                    this.worddocument.SaveAs(ref filename, ref saveFormat, ref defaultButton2,
-                    ref writePasswordDocument, ref revert1, ref passwordDocument,
+                    this.worddocument.SaveAs(ref filename, ref saveFormat, ref lockComments,
+                    ref password, ref addToRecentFiles, ref writePassword,
                     ref readOnlyRecommended, ref embedFonts, ref saveNativePictureFormat,
                     ref saveFormsData, ref saveAsAOCELetter, ref encoding, ref insertLineBreaks,
                     ref allowSubstitutions, ref lineEnding, ref addBiDiMarks);
                 }
-                this.wordapp.Quit(ref SaveOption2, ref SaveOption1, ref Missing1);
+                this.wordapp.Quit(ref saveChanges, ref originalFormat, ref missing);
 
             }
             catch (System.Exception)
             {
                 label1.ForeColor = Color.Red;
                 label1.Text = "Ошибка при сохранении словаря!!";
-                wordapp.Quit(ref SaveOption2, ref SaveOption1, ref Missing1);
+                wordapp.Quit(ref saveChanges, ref originalFormat, ref missing);
                 return 1;
             }
             return 0;
         }
 
         /// <summary>
-        /// Сохранение lob объекта doc
+        /// Сохранение словаря txt
         /// </summary>
-        /// <param name="sFileNameSave">путь и имя сохраняемого файла Word</param>
+        /// <param name="sFileNameSave">путь и имя сохраняемого файла txt</param>
         private int iSaveTxt(string sFileNameSave)
         {
-            StringBuilder MyStringBuilder1 = new StringBuilder();
+            StringBuilder sbText = new StringBuilder();
             int i;
             // Same branch choice as in button10_Click: original order during or before comparison,
             // otherwise sorted by word. Here the keys are not trimmed before the SortedList.
@@ -458,7 +445,7 @@ namespace MasterDictionaries
                             {
                                 s1 = s1.Trim();
                             }
-                            MyStringBuilder1.Append(s + ";" + s1 + "\r\n");
+                            sbText.Append(s + ";" + s1 + "\r\n");
                         }
                         else
                         {
@@ -478,23 +465,23 @@ namespace MasterDictionaries
             }
             else
             {
-                SortedList SortedList2 = new SortedList();
+                SortedList slSorted = new SortedList();
                 foreach (DictionaryEntry entry in slSortedList)
                 {
                     s = entry.Key.ToString();
-                    SortedList2.Add(s, entry.Value.ToString());
+                    slSorted.Add(s, entry.Value.ToString());
                 }
-                if (SortedList2 != null)
+                if (slSorted != null)
                 {
                     progressBar1.Value = 0;
-                    progressBar1.Maximum = SortedList2.Count;
-                    foreach (DictionaryEntry entry1 in SortedList2)
+                    progressBar1.Maximum = slSorted.Count;
+                    foreach (DictionaryEntry entry1 in slSorted)
                     {
                         try
                         {
                             // Lines are written as "word;translation" with CRLF, the same layout
                             // as the .doc output.
-                            MyStringBuilder1.Append(entry1.Key.ToString() + ";" + entry1.Value.ToString() + "\r\n");
+                            sbText.Append(entry1.Key.ToString() + ";" + entry1.Value.ToString() + "\r\n");
                             progressBar1.Value++;
                         }
                         catch (System.Exception)
@@ -517,16 +504,16 @@ namespace MasterDictionaries
                 iRegistry(1);
                 // TextWriter.Write(object) writes the StringWriter's ToString(), which is the full
                 // built text.
-                using (StringWriter s = new StringWriter())
+                using (StringWriter sw = new StringWriter())
                 {
-                    s.Write(MyStringBuilder1);
+                    sw.Write(sbText);
                     // checkBox2 selects Encoding.Unicode, which is UTF-16 little-endian with a
                     // byte-order mark. Otherwise the system ANSI code page is used.
                     if (checkBox2.Checked)
                     {
                         using (TextWriter tw = new StreamWriter(sFileNameSave, false, System.Text.Encoding.Unicode))
                         {
-                            tw.Write(s);
+                            tw.Write(sw);
                             label1.ForeColor = Color.Green;
                             label1.Text = "Вновь сформированный словарь сохранен под именем " + sFileNameSave;
                             sFileSaveHide = sFileNameSave;
@@ -536,7 +523,7 @@ namespace MasterDictionaries
                     }
                     using (TextWriter tw = new StreamWriter(sFileNameSave, false, System.Text.Encoding.Default))
                     {
-                        tw.Write(s);
+                        tw.Write(sw);
                         label1.ForeColor = Color.Green;
                         label1.Text = "Вновь сформированный словарь сохранен под именем " + sFileNameSave;
                         sFileSaveHide = sFileNameSave;
@@ -761,89 +748,77 @@ namespace MasterDictionaries
         void vDicDoc()
         {
             vKillWord();
-            object saveOption2 = WdSaveOptions.wdDoNotSaveChanges;
-            object saveOption1 = WdOriginalFormat.wdOriginalDocumentFormat;
-            object missing6 = Type.Missing;
+            object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+            object originalFormat = WdOriginalFormat.wdOriginalDocumentFormat;
+            object missing = Type.Missing;
 
             wordapp = new Microsoft.Office.Interop.Word.Application();
             wordapp.Visible = false;
-            object filename5 = sFileNameAll;
+            object fileName = sFileNameAll;
 
-            object objTrue6 = true;
-            object objFalse6 = false;
-            object missing17 = Type.Missing;
-            object objFalse7 = false;
-            object missing18 = Type.Missing;
-            object missing19 = Type.Missing;
-            object missing20 = Type.Missing;
-            object missing22 = Type.Missing;
-            object missing23 = Type.Missing;
-            object missing24 = Type.Missing;
-            object missing26 = Type.Missing;
-            object missing30 = Type.Missing;
-            object objFalse8 = false;
-            object missing31 = Type.Missing;
-            // Opens the chosen dictionary read-only in a hidden Word instance. Both arrays are
-            // sized to the paragraph count, which is an upper bound on the number of well-formed
-            // lines.
-            worddocument = wordapp.Documents.Open(ref filename5, ref objTrue6, ref objFalse6, ref objTrue6,
-                ref missing17, ref missing18, ref objFalse7, ref missing19, ref missing20, ref missing6, ref missing22, ref missing23,
-                ref missing24, ref missing26, ref objFalse8, ref missing31);
+            object confirmConversions = true;
+            object readOnly = false;
+            object addToRecentFiles = true;
+            object revert = false;
+            object noEncodingDialog = false;
+            // Opens the chosen dictionary in a hidden Word instance. Both arrays are sized to the
+            // paragraph count, which is an upper bound on the number of well-formed lines.
+            worddocument = wordapp.Documents.Open(ref fileName, ref confirmConversions, ref readOnly, ref addToRecentFiles,
+                ref missing, ref missing, ref revert, ref missing, ref missing, ref missing, ref missing, ref missing,
+                ref missing, ref missing, ref noEncodingDialog, ref missing);
             vsrgString1 = new string[this.worddocument.Paragraphs.Count];
             vsrgString2 = new string[this.worddocument.Paragraphs.Count];
             // HomeKey and EndKey with wdStory select the document text so that all of it can be
             // read in one Range.Text call.
-            object unit1 = WdUnits.wdStory;
-            object count1111 = WdMovementType.wdMove;
-            this.wordapp.Selection.HomeKey(ref unit1, ref count1111);
-            unit1 = WdUnits.wdStory;
-            count1111 = WdMovementType.wdExtend; ;
-            this.wordapp.Selection.EndKey(ref unit1, ref count1111);
+            object unit = WdUnits.wdStory;
+            object extend = WdMovementType.wdMove;
+            this.wordapp.Selection.HomeKey(ref unit, ref extend);
+            extend = WdMovementType.wdExtend;
+            this.wordapp.Selection.EndKey(ref unit, ref extend);
 
             StringBuilder sb = new StringBuilder();
             sb.Append(this.wordapp.Selection.Range.Text);
             Regex r = new Regex("\r");
-            bool flag1 = true;
+            bool fWellFormed = true;
             try
             {
                 // With a count equal to the paragraph count, Split returns at most that many
                 // pieces, and the last one keeps the remaining text. Lines are parsed only when
                 // the pieces match the paragraph count exactly. Otherwise both arrays stay empty.
-                string[] MyString = r.Split(sb.ToString(), this.worddocument.Paragraphs.Count);
-                if (MyString.Length == this.worddocument.Paragraphs.Count)
+                string[] sLines = r.Split(sb.ToString(), this.worddocument.Paragraphs.Count);
+                if (sLines.Length == this.worddocument.Paragraphs.Count)
                 {
                     viI = 0;
-                    progressBar1.Maximum = this.worddocument.Paragraphs.Count;
                     progressBar1.Value = 0;
-                    progressBar1.Maximum = MyString.Length;
-                    for (int i = 0; i < MyString.Length; i++)
+                    progressBar1.Maximum = sLines.Length;
+                    for (int i = 0; i < sLines.Length; i++)
                     {
-                        s1 = MyString[i];
+                        s1 = sLines[i];
                         if (!string.IsNullOrEmpty(s1))
                         {
                             s1 = s1.Trim();
-                            if (!string.IsNullOrEmpty(s1) && s1 != "")
+                            if (!string.IsNullOrEmpty(s1))
                             {
                                 // Lines without sDelimiter1 are listed in richTextBox1 for the
-                                // user to fix. Clearing flag1 marks the whole dictionary as
+                                // user to fix. Clearing fWellFormed marks the whole dictionary as
                                 // malformed.
                                 if (!s1.Contains(sDelimiter1))
                                 {
                                     richTextBox1.Visible = true;
                                     richTextBox1.Enabled = true;
                                     richTextBox1.Text += s1 + "\r\n";
-                                    flag1 = false;
+                                    fWellFormed = false;
                                 }
                                 else
                                 {
                                     // Splits at the first delimiter only, so a translation may
                                     // itself contain the delimiter. With sDelimiter1 ";",
                                     // "cat;кот;кошка" gives "cat" and "кот;кошка".
-                                    int f = s1.IndexOf(sDelimiter1);
-                                    s = s1.Substring(0, f);
-                                    // The translation starts at f + 1, so this assumes sDelimiter1
-                                    // is one character long.
-                                    s1 = s1.Substring(f + 1, s1.Length - f - 1);
+                                    int pos = s1.IndexOf(sDelimiter1);
+                                    s = s1.Substring(0, pos);
+                                    // The translation starts at pos + 1, so this assumes
+                                    // sDelimiter1 is one character long.
+                                    s1 = s1.Substring(pos + 1, s1.Length - pos - 1);
                                     // viI counts only the pairs stored, so the filled part of both
                                     // arrays is packed at the front with no gaps.
                                     vsrgString1[viI] = s;
@@ -862,24 +837,23 @@ namespace MasterDictionaries
             label1.ForeColor = Color.Green;
             label1.Text = "Выполняется проверка словаря : " + sFileNameAll +
                 " Слов в словаре: " + Convert.ToString(this.worddocument.Paragraphs.Count) + ".";
-            this.wordapp.Quit(ref saveOption2, ref saveOption1, ref missing6); //закрываем приложение.
+            this.wordapp.Quit(ref saveChanges, ref originalFormat, ref missing); //закрываем приложение.
             // With malformed lines button1 stays, as after vDicText, to choose the fixed file.
-            button1.Enabled = !flag1;
-            button1.Visible = !flag1;
+            button1.Enabled = !fWellFormed;
+            button1.Visible = !fWellFormed;
             fYesCompares = false;
             slSortedList = new SortedList();
             // Both merge indices and the sorted list are reset before the timer starts comparing
             // the new dictionary.
             viI = 0;
             viJ = 0;
-            if (flag1)
+            if (fWellFormed)
             {
                 timer1.Enabled = true;
             }
-            sb = null;
             progressBar1.Value = 0;
             fNext = true;
-            if (flag1 == false)
+            if (!fWellFormed)
             {
                 label1.ForeColor = Color.Red;
                 label1.Text = "В словаре есть неправильно оформленные строки. См. список. Исправьте и повторите!";
@@ -894,7 +868,6 @@ namespace MasterDictionaries
         {
             // Rebuilds the sorted copy from workDict.HashTable each time. Its keys are unique, so
             // Add does not throw here.
-            slSortedList = null;
             slSortedList = new SortedList();
             foreach (DictionaryEntry hashtableEntry in workDict.HashTable)
             {
@@ -944,10 +917,10 @@ namespace MasterDictionaries
 
             int viRet = iOpenClearWord(0, "");
             if (viRet == 1) { return; }
-            object missing1 = Type.Missing;
+            object missing = Type.Missing;
             // Adds a paragraph so that wordparagraphs[1] exists before the whole text is written
             // into it.
-            this.worddocument.Paragraphs.Add(ref missing1);
+            this.worddocument.Paragraphs.Add(ref missing);
             this.wordparagraphs = this.worddocument.Paragraphs;
             this.wordparagraph = wordparagraphs[1];
             this.wordparagraph.Range.Text = MyStringBuilder.ToString();
@@ -1002,21 +975,20 @@ namespace MasterDictionaries
                 string sFileNameSave = saveFileDialog1.FileName;
                 sDirSave = Path.GetDirectoryName(sFileNameSave);
                 iRegistry(1);
-                using (StringWriter s = new StringWriter())
+                using (StringWriter sw = new StringWriter())
                 {
-                    s.Write(MyStringBuilder);
-                    System.Text.Encoding encoding1 = null;
+                    sw.Write(MyStringBuilder);
+                    System.Text.Encoding encoding = null;
 
                     // checkBox6 chooses UTF-16 with a byte-order mark. Otherwise the system ANSI
                     // code page is used.
                     if (checkBox6.Checked)
-                    { encoding1 = System.Text.Encoding.Unicode; }
+                    { encoding = System.Text.Encoding.Unicode; }
                     else
-                    { encoding1 = System.Text.Encoding.Default; }
-                    using (TextWriter tw = new StreamWriter(sFileNameSave, false, encoding1))
+                    { encoding = System.Text.Encoding.Default; }
+                    using (TextWriter tw = new StreamWriter(sFileNameSave, false, encoding))
                     {
-                        tw.Write(s);
-                        sFileNameSave = saveFileDialog1.FileName;
+                        tw.Write(sw);
                         sFileSaveHide = sFileNameSave;
                         if (workDict != null)
                         {
@@ -1039,7 +1011,7 @@ namespace MasterDictionaries
             viDemo = 0;
             s = string.Empty;
             string sLine = string.Empty;
-            string[] MyString = null;
+            string[] sLines = null;
             //--
             openFileDialog1.Filter = "Word файлы (*.doc)|*.doc";
             openFileDialog1.InitialDirectory = sDirStartDoc;
@@ -1060,12 +1032,10 @@ namespace MasterDictionaries
             vKillWord();
             int viRet = iOpenClearWord(1, sFileNameAll);
             if (viRet == 1) { return; }
-            object missing1 = Type.Missing;
             // Type 1 starts a new dictionary. Type 0 adds to the current workDict, so repeated
             // words there go through the duplicate rule below.
             if (viType == 1)
             {
-                workDict = null;
                 workDict = new Dictionary();
             }
 
@@ -1079,37 +1049,35 @@ namespace MasterDictionaries
                 s = s + "Сравните текстовые файлы такого объема загружаются ~ 1-2 секунды!!";
                 System.Windows.Forms.MessageBox.Show(s, "OK!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            object unit1 = WdUnits.wdStory;
-            object count1111 = WdMovementType.wdMove;
-            this.wordapp.Selection.HomeKey(ref unit1, ref count1111);
-            unit1 = WdUnits.wdStory;
-            count1111 = WdMovementType.wdExtend; ;
-            this.wordapp.Selection.EndKey(ref unit1, ref count1111);
+            object unit = WdUnits.wdStory;
+            object extend = WdMovementType.wdMove;
+            this.wordapp.Selection.HomeKey(ref unit, ref extend);
+            extend = WdMovementType.wdExtend;
+            this.wordapp.Selection.EndKey(ref unit, ref extend);
 
             sb.Append(this.wordapp.Selection.Range.Text);
             Regex r = new Regex("\r");
-            bool flag1 = false;
-            string s9 = string.Empty;
+            bool fReplay = false;
+            string sOld = string.Empty;
             try
             {
                 // As in vDicDoc, the lines are parsed only when the split count equals the
                 // paragraph count. Otherwise nothing is loaded and no message is shown.
-                MyString = r.Split(sb.ToString(), this.worddocument.Paragraphs.Count);
-                if (MyString.Length == this.worddocument.Paragraphs.Count)
+                sLines = r.Split(sb.ToString(), this.worddocument.Paragraphs.Count);
+                if (sLines.Length == this.worddocument.Paragraphs.Count)
                 {
                     viI = 0;
-                    progressBar1.Maximum = this.worddocument.Paragraphs.Count;
                     progressBar1.Value = 0;
-                    progressBar1.Maximum = MyString.Length;
-                    for (int i = 0; i < MyString.Length; i++)
+                    progressBar1.Maximum = sLines.Length;
+                    for (int i = 0; i < sLines.Length; i++)
                     {
-                        sLine = MyString[i];
+                        sLine = sLines[i];
                         if (!string.IsNullOrEmpty(sLine))
                         {
                             sLine = sLine.Trim();
                             // Lines without sDelimiter1 are skipped without notice, unlike in
                             // vDicDoc, where they are listed.
-                            if (!string.IsNullOrEmpty(sLine) && sLine != "" && sLine.Contains(sDelimiter1))
+                            if (!string.IsNullOrEmpty(sLine) && sLine.Contains(sDelimiter1))
                             {
                                 int viDel = sLine.IndexOf(sDelimiter1);
                                 s = sLine.Substring(0, viDel);
@@ -1119,15 +1087,15 @@ namespace MasterDictionaries
                                 // length the first one stays.
                                 if (workDict.Contains(s))
                                 {
-                                    s9 = workDict.Translate(s);
-                                    if (s9.Length < sLine.Length)
+                                    sOld = workDict.Translate(s);
+                                    if (sOld.Length < sLine.Length)
                                     {
                                         workDict.HashTable.Remove(s);
                                         workDict.Add(s, sLine);
                                     }
-                                    // Any repeat sets flag1, even when the stored translation does
+                                    // Any repeat sets fReplay, even when the stored translation does
                                     // not change. A warning then replaces the load summary.
-                                    flag1 = true;
+                                    fReplay = true;
                                 }
                                 else
                                 {
@@ -1160,7 +1128,7 @@ namespace MasterDictionaries
                 return;
             }
             iSaveWord(0, "");
-            if (flag1)
+            if (fReplay)
             {
                 s = "Ошибка при добавлении слов в рабочий словарь: " + sFileNameAll;
                 s = s + " Словарь содержит \nповторяющиеся слова. Добавлено только слово, имееющее наиболее длинный перевод!";
