@@ -74,16 +74,13 @@ namespace MasterDictionaries
         /// </summary>
         void vDicText()
         {
-            Encoding objCod = new System.Text.UTF8Encoding();
-            {
-                if (checkBox2.Checked == true)
-            objCod = Encoding.Unicode;
-            else
-            if (checkBox3.Checked == true)
+            Encoding objCod;
+            if (checkBox2.Checked)
+                objCod = Encoding.Unicode;
+            else if (checkBox3.Checked)
                 objCod = Encoding.Default;
             else
                 return;
-            }
 
             // The first pass only counts lines so both arrays can be sized before the second pass
             // fills them. Peek returns -1 at the end of the stream, which ends the loop.
@@ -123,7 +120,7 @@ namespace MasterDictionaries
 
                     while (sr.Peek() > 0)
                     {
-                        s1 = sr.ReadLine().ToString();
+                        s1 = sr.ReadLine();
                         // A line with no delimiter at all is listed as malformed and gets no slot
                         // in the arrays.
                         if (s1.IndexOf(sDelimiter1) == -1)
@@ -207,16 +204,10 @@ namespace MasterDictionaries
                     viK = slSortedList.IndexOfKey(s);
                     if (viK == -1)
                     {
-                        viK = slSortedList.IndexOfKey(s);
-                        if (viK == -1)
-                        {
-                            slSortedList.Add(s, s1);
-                            viI++;
-                            fNext = true;
-                            timer1.Enabled = true;
-                        }
-                        else
-                            fPoisk = true;
+                        slSortedList.Add(s, s1);
+                        viI++;
+                        fNext = true;
+                        timer1.Enabled = true;
                     }
                     else
                         fPoisk = true;
@@ -234,7 +225,6 @@ namespace MasterDictionaries
 
                         // Finds the first earlier line with the same headword. This is a linear
                         // scan over the lines already processed.
-                        viJ = 0;
                         viJ = 0;
                         while (viJ < viI)
                         {
@@ -261,7 +251,6 @@ namespace MasterDictionaries
 
                             s2 = s.Substring(viPosEnter + 1, s.Length - viPosEnter - 2).ToUpper();
                             words = re.Split(s2);
-                            viNomArrea = 0;
                             viNomArrea = int.Parse(words[1]);
                             // An unknown two-letter code leaves the prefix empty, but the area
                             // name is still appended.
@@ -312,7 +301,6 @@ namespace MasterDictionaries
                 // The final pass rebuilds the list from every remaining non-empty entry. This
                 // catches duplicates the user chose to keep and headwords edited during the run,
                 // because edits and deletions are not reflected in the list used while stepping.
-                slSortedList = null;
                 slSortedList = new SortedList();
                 fYesCompares = false;
 
@@ -435,18 +423,18 @@ namespace MasterDictionaries
                                 // Each color is restored when its R value is seen. The G and B
                                 // values are read at the same time and must exist too, otherwise
                                 // the cast of a null value throws.
-                                case "objBackColorEqualsR": objBackColorEquals = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorEqualsR"), (int)k.GetValue("objBackColorEqualsG"), (int)k.GetValue("objBackColorEqualsB"))); break;
-                                case "objBackColorButtonR": objBackColorButton = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorButtonR"), (int)k.GetValue("objBackColorButtonG"), (int)k.GetValue("objBackColorButtonB"))); break;
-                                case "objBackColorDictR": objBackColorDict = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDictR"), (int)k.GetValue("objBackColorDictG"), (int)k.GetValue("objBackColorDictB"))); break;
-                                case "objBackColorDctR": objBackColorDct = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDctR"), (int)k.GetValue("objBackColorDctG"), (int)k.GetValue("objBackColorDctB"))); break;
-                                case "objForeColorLabelR": objForeColorLabel = (System.Drawing.Color.FromArgb((int)k.GetValue("objForeColorLabelR"), (int)k.GetValue("objForeColorLabelG"), (int)k.GetValue("objForeColorLabelB"))); break;
-                                case "objForeColorDictR": objForeColorDict = (System.Drawing.Color.FromArgb((int)k.GetValue("objForeColorDictR"), (int)k.GetValue("objForeColorDictG"), (int)k.GetValue("objForeColorDictB"))); break;
-                                case "objForeColorDctR": objForeColorDct = (System.Drawing.Color.FromArgb((int)k.GetValue("objForeColorDctR"), (int)k.GetValue("objForeColorDctG"), (int)k.GetValue("objForeColorDctB"))); break;
-                                case "objColorText1R": objColorText1 = (System.Drawing.Color.FromArgb((int)k.GetValue("objColorText1R"), (int)k.GetValue("objColorText1G"), (int)k.GetValue("objColorText1B"))); break;
-                                case "objColorText2R": objColorText2 = (System.Drawing.Color.FromArgb((int)k.GetValue("objColorText2R"), (int)k.GetValue("objColorText2G"), (int)k.GetValue("objColorText2B"))); break;
-                                case "objColorText3R": objColorText3 = (System.Drawing.Color.FromArgb((int)k.GetValue("objColorText3R"), (int)k.GetValue("objColorText3G"), (int)k.GetValue("objColorText3B"))); break;
-                                case "objBackColorDictButtonR": objBackColorDictButton = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDictButtonR"), (int)k.GetValue("objBackColorDictButtonG"), (int)k.GetValue("objBackColorDictButtonB"))); break;
-                                case "objBackColorDctButtonR": objBackColorDctButton = (System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDctButtonR"), (int)k.GetValue("objBackColorDctButtonG"), (int)k.GetValue("objBackColorDctButtonB"))); break;
+                                case "objBackColorEqualsR": objBackColorEquals = System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorEqualsR"), (int)k.GetValue("objBackColorEqualsG"), (int)k.GetValue("objBackColorEqualsB")); break;
+                                case "objBackColorButtonR": objBackColorButton = System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorButtonR"), (int)k.GetValue("objBackColorButtonG"), (int)k.GetValue("objBackColorButtonB")); break;
+                                case "objBackColorDictR": objBackColorDict = System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDictR"), (int)k.GetValue("objBackColorDictG"), (int)k.GetValue("objBackColorDictB")); break;
+                                case "objBackColorDctR": objBackColorDct = System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDctR"), (int)k.GetValue("objBackColorDctG"), (int)k.GetValue("objBackColorDctB")); break;
+                                case "objForeColorLabelR": objForeColorLabel = System.Drawing.Color.FromArgb((int)k.GetValue("objForeColorLabelR"), (int)k.GetValue("objForeColorLabelG"), (int)k.GetValue("objForeColorLabelB")); break;
+                                case "objForeColorDictR": objForeColorDict = System.Drawing.Color.FromArgb((int)k.GetValue("objForeColorDictR"), (int)k.GetValue("objForeColorDictG"), (int)k.GetValue("objForeColorDictB")); break;
+                                case "objForeColorDctR": objForeColorDct = System.Drawing.Color.FromArgb((int)k.GetValue("objForeColorDctR"), (int)k.GetValue("objForeColorDctG"), (int)k.GetValue("objForeColorDctB")); break;
+                                case "objColorText1R": objColorText1 = System.Drawing.Color.FromArgb((int)k.GetValue("objColorText1R"), (int)k.GetValue("objColorText1G"), (int)k.GetValue("objColorText1B")); break;
+                                case "objColorText2R": objColorText2 = System.Drawing.Color.FromArgb((int)k.GetValue("objColorText2R"), (int)k.GetValue("objColorText2G"), (int)k.GetValue("objColorText2B")); break;
+                                case "objColorText3R": objColorText3 = System.Drawing.Color.FromArgb((int)k.GetValue("objColorText3R"), (int)k.GetValue("objColorText3G"), (int)k.GetValue("objColorText3B")); break;
+                                case "objBackColorDictButtonR": objBackColorDictButton = System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDictButtonR"), (int)k.GetValue("objBackColorDictButtonG"), (int)k.GetValue("objBackColorDictButtonB")); break;
+                                case "objBackColorDctButtonR": objBackColorDctButton = System.Drawing.Color.FromArgb((int)k.GetValue("objBackColorDctButtonR"), (int)k.GetValue("objBackColorDctButtonG"), (int)k.GetValue("objBackColorDctButtonB")); break;
 
                                 case "viewbutton": this.ViewButton.Checked = Convert.ToBoolean(k.GetValue("viewbutton")); break;
 
@@ -543,7 +531,6 @@ namespace MasterDictionaries
                                 k.SetValue("height", this.Height);
                                 k.SetValue("top", this.Top);
                                 k.SetValue("left", this.Left);
-                                k.SetValue("left", this.Left);
                                 k.SetValue("path5", sDirSave);
                                 k.SetValue("zast", zast.Checked);
                                 k.SetValue("viewbutton", this.ViewButton.Checked);
@@ -637,8 +624,7 @@ namespace MasterDictionaries
             StringFormat sFormat = new StringFormat();
             sFormat.Alignment = StringAlignment.Center;
             sFormat.LineAlignment = StringAlignment.Center;
-            FontStyle fStyle = new FontStyle();
-            fStyle = FontStyle.Bold | FontStyle.Italic;
+            FontStyle fStyle = FontStyle.Bold | FontStyle.Italic;
             Font font = new Font("Arial", 10, fStyle);
             e.Graphics.DrawString(tControl.TabPages[e.Index].Text, font, Brushes.White, e.Bounds, sFormat);
             font.Dispose();
@@ -661,35 +647,34 @@ namespace MasterDictionaries
             string s = string.Empty;
             try
             {
-                this.saveFileDialog1.Filter = "bmp файлы(*.bmp)|*.bmp|jpg файлы(*.jpg)|*.jpg|jpeg файлы(*.jpeg)|*.jpeg|gif файлы(*.gif)|*.gif|ping файлы(*.png)|*.png";
+                this.saveFileDialog1.Filter = "bmp файлы(*.bmp)|*.bmp|jpg файлы(*.jpg)|*.jpg|jpeg файлы(*.jpeg)|*.jpeg|gif файлы(*.gif)|*.gif|png файлы(*.png)|*.png";
 
                 if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     // FilterIndex is 1-based and follows the order of the filter string. Any
                     // extension the user typed is replaced by the one for the chosen format.
-                    int viInt = this.saveFileDialog1.FilterIndex;
-                    s = string.Empty;
+                    int viFilter = this.saveFileDialog1.FilterIndex;
                     s = saveFileDialog1.FileName;
                     if (s.Contains("."))
                         s = s.Substring(0, s.LastIndexOf("."));
 
-                    switch (viInt)
+                    switch (viFilter)
                     {
 
                         case 1:
-                            pictureBox1.Image.Save(@s + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                            pictureBox1.Image.Save(s + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
                             break;
                         case 2:
-                            pictureBox1.Image.Save(@s + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                            pictureBox1.Image.Save(s + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                             break;
                         case 3:
-                            pictureBox1.Image.Save(@s + ".jpeg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                            pictureBox1.Image.Save(s + ".jpeg", System.Drawing.Imaging.ImageFormat.Jpeg);
                             break;
                         case 4:
-                            pictureBox1.Image.Save(@s + ".gif", System.Drawing.Imaging.ImageFormat.Gif);
+                            pictureBox1.Image.Save(s + ".gif", System.Drawing.Imaging.ImageFormat.Gif);
                             break;
                         case 5:
-                            pictureBox1.Image.Save(@s + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                            pictureBox1.Image.Save(s + ".png", System.Drawing.Imaging.ImageFormat.Png);
                             break;
                     }
                 }
@@ -704,7 +689,7 @@ namespace MasterDictionaries
 
         private void zast2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.openFileDialog1.Filter = "bmp файлы(*.bmp)|*.bmp|jpg файлы(*.jpg)|*.jpg|jpeg файлы(*.jpeg)|*.jpeg|gif файлы(*.gif)|*.gif|ping файлы(*.png)|*.png";
+            this.openFileDialog1.Filter = "bmp файлы(*.bmp)|*.bmp|jpg файлы(*.jpg)|*.jpg|jpeg файлы(*.jpeg)|*.jpeg|gif файлы(*.gif)|*.gif|png файлы(*.png)|*.png";
             try
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -712,11 +697,11 @@ namespace MasterDictionaries
                     // The chosen file is re-encoded as JPEG through a memory stream. GDI+ requires
                     // the stream behind Image.FromStream to stay open for the image's lifetime, so
                     // it is not disposed here.
-                    Bitmap viBitmap = new Bitmap(openFileDialog1.FileName);
-                    MemoryStream viMS = new MemoryStream();
-                    viBitmap.Save(viMS, System.Drawing.Imaging.ImageFormat.Jpeg);
-                    viBitmap.Dispose();
-                    pictureBox1.Image = Image.FromStream(viMS);
+                    Bitmap objBitmap = new Bitmap(openFileDialog1.FileName);
+                    MemoryStream objMS = new MemoryStream();
+                    objBitmap.Save(objMS, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    objBitmap.Dispose();
+                    pictureBox1.Image = Image.FromStream(objMS);
                 }
             }
             catch (Exception ex)
@@ -951,18 +936,18 @@ namespace MasterDictionaries
             // the line that still exists.
             if (richTextBox1.Enabled)
             {
-                string viT = richTextBox1.Text;
-                if (!string.IsNullOrEmpty(viT))
-                    viT = viT.Trim();
-                vsrgString2[viJ] = viT;
+                string sText = richTextBox1.Text;
+                if (!string.IsNullOrEmpty(sText))
+                    sText = sText.Trim();
+                vsrgString2[viJ] = sText;
             }
             if (richTextBox3.Enabled)
             {
-                string viT = richTextBox3.Text;
-                if (!string.IsNullOrEmpty(viT))
-                    viT = viT.Trim();
+                string sText = richTextBox3.Text;
+                if (!string.IsNullOrEmpty(sText))
+                    sText = sText.Trim();
 
-                vsrgString2[viI] = viT;
+                vsrgString2[viI] = sText;
             }
             // Moves past the current entry without adding it to the list. The earlier headword
             // stays in the list even if it was deleted, so a later repeat is matched against it
