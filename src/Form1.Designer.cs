@@ -335,7 +335,7 @@ namespace MasterDictionaries
             this.button70.Text = "Вставить слово из буфера";
             this.button70.Click += new System.EventHandler(this.button70_Click);
             this.rtbTrans.Font = new System.Drawing.Font("Arial", 11F);
-            this.rtbTrans.KeyUp += new System.Windows.Forms.KeyEventHandler(this.richTextBox5_KeyUp);
+            this.rtbTrans.KeyUp += new System.Windows.Forms.KeyEventHandler(this.rtbTrans_KeyUp);
             this.button71.Text = "Вставить перевод из буфера";
             this.button71.Click += new System.EventHandler(this.button71_Click);
             this.butAdd.Text = "Добавить запись";

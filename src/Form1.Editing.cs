@@ -23,10 +23,10 @@ namespace MasterDictionaries
             s = string.Empty;
             s1 = string.Empty;
             // 1) Загрузка любого переводного текстового словаря для работы активного пользователя со словарем
-            int c = 0;
-            // d holds the split lines of the loaded file; it stays null when the load is cancelled
+            int viReload = 0;
+            // sLines holds the split lines of the loaded file; it stays null when the load is cancelled
             // or no encoding is chosen, since those paths return before the split.
-            string[] d = null; // обнуляем массив слов для перевода
+            string[] sLines = null; // обнуляем массив слов для перевода
             // The reload offer appears only when a previous file name is remembered and that file
             // still exists; otherwise the open dialog is always shown.
             if (!string.IsNullOrEmpty(sFileNameTxt) && File.Exists(sFileNameTxt)) // если была предыдущая загрузка словаря то предлагаем загрузить его снова
@@ -35,10 +35,10 @@ namespace MasterDictionaries
                      MessageBoxButtons.YesNo, MessageBoxIcon.Information,
                      MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
-                    c = 1;
+                    viReload = 1;
                 }
             }
-            if (c == 1) // загружать будут тот же словарь берем последнего 
+            if (viReload == 1) // загружать будут тот же словарь берем последнего 
             {
                 // Reusing the remembered file skips the dialog, so sDirStartTxt and the stored
                 // settings are left as they were.
@@ -120,15 +120,15 @@ namespace MasterDictionaries
                 // The count limit viN makes the last piece carry the trailing "@&&@". With 3 lines
                 // the string is "a@&&@b@&&@c@&&@"; a limit of 3 gives "a", "b", "c@&&@", so the
                 // marker is removed again further down.
-                d = reg.Split(sb.ToString(), viN); // формируем массив из рабочей строки на основании разделителя
+                sLines = reg.Split(sb.ToString(), viN); // формируем массив из рабочей строки на основании разделителя
                 string sOld = string.Empty; // строка для имеющегося в словаре перевода
                 // если есть что то в массиве
-                if (d.Length == viN) // поверяем что то загрузили
+                if (sLines.Length == viN) // поверяем что то загрузили
                 {
                     viDemo = 0; // обнуляем количество записей для демо варианта
-                    for (int i = 0; i < d.Length; i++)
+                    for (int i = 0; i < sLines.Length; i++)
                     {
-                        s1 = d[i];
+                        s1 = sLines[i];
                         // Lines without sDelimiter1 are skipped, so they count toward neither the
                         // dictionary nor the demo limit.
                         if (s1.Contains(sDelimiter1)) // если строка не пустая рзабиваем строку с разделителем ### на слово и перевод
@@ -173,7 +173,7 @@ namespace MasterDictionaries
                     }
                 }
             }
-            catch (Exception ex) // ошибка при добавлении слов в рабочий словарь
+            catch (Exception) // ошибка при добавлении слов в рабочий словарь
             {
                 s = "Ошибка при добавлении слов в рабочий словарь: " + sFileNameAll;
                 MessageBox.Show(s, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -759,7 +759,7 @@ namespace MasterDictionaries
                 }
                 // With viGde other than 0 a duplicate is reported only through the return value,
                 // and the input fields are kept.
-                return 1; ;
+                return 1;
             }
 
             // Новое слово успешно добаблено в словарь !!!!
@@ -795,8 +795,6 @@ namespace MasterDictionaries
             s2 = s.Substring(s.Length - 1, 1);
             if (s2 == "]")  // если строка не пустая убираем в его конец и добавляем ищем разделитель
             {
-                // Substring(0, Length) returns the whole string, so s1 is unchanged here.
-                s1 = s1.Substring(0, s1.Length);
                 s2 = s.Substring(0, s.Length - 1);
                 s = s2 + "," + s1 + "]"; // формируем заголовок  
                 rtbTrans.Text = s;
@@ -885,28 +883,28 @@ namespace MasterDictionaries
             for (int i = 0; i < tableLayoutPanel3.Controls.Count; i++)   // Заносим сокращения в массив grep
             {
                 fNormal = true;
-                if (Convert.ToString(tableLayoutPanel3.Controls[i].GetType().Name) == "TextBox")
+                if (tableLayoutPanel3.Controls[i].GetType().Name == "TextBox")
                 {
                     try
                     {
                         // A Tag that is missing or not a number is skipped. A null Tag throws
                         // inside this try and is caught too.
-                        viT = int.Parse((tableLayoutPanel3.Controls[i].Tag.ToString()));
+                        viT = int.Parse(tableLayoutPanel3.Controls[i].Tag.ToString());
                     }
                     catch (Exception) // если пустой tage
                     {
                         fNormal = false;
                     }
-                    if (fNormal && viT > 500 && viT <= (500 + 49 + 1)) // в tage находится номер сокращения
+                    if (fNormal && viT > 500 && viT <= 550) // в tage находится номер сокращения
                     {
                         viT = viT - 501; // формируем возвращаем номер в диапазон 0 49 (это номер сокращения)
-                        sa[viT] = (tableLayoutPanel3.Controls[i] as TextBox).Text;  // записываем в массив сокращение
+                        sa[viT] = tableLayoutPanel3.Controls[i].Text;  // записываем в массив сокращение
                     }
                 }
             }
             sAbr = string.Empty; // обнуляем строку для сокращений
             // All 50 slots are always joined with "@", and empty slots add empty pieces. This
-            // keeps each position fixed, so vSetAbr can presumably find abbreviation n at index n.
+            // keeps each position fixed, so vSetAbr finds abbreviation n at index n.
             for (int i = 0; i < sa.Length; i++)
             {
                 if (i == 0)
@@ -943,7 +941,7 @@ namespace MasterDictionaries
             }
             return 0;
         }
-        private void richTextBox5_KeyUp(object sender, KeyEventArgs e)
+        private void rtbTrans_KeyUp(object sender, KeyEventArgs e)
         {
             fYesChange = true; // разрешаем формировавть поисковую фразу при осуществлении поиска
         }
@@ -962,7 +960,7 @@ namespace MasterDictionaries
             }
             s = string.Empty; // обнуляем строку поиска
             s1 = string.Empty; // обнуляем строку перевода
-            int fhot = 0; // количество найденных записей
+            int viFound = 0; // количество найденных записей
             int viExact = 0; // количество точных совпадений
             viNumSearchMax = 0; // обнуляем длину самого длинного перевода для отчета
             // перебираем все записи словаря находя совпадения и записывая пары в словарь поиска
@@ -976,7 +974,7 @@ namespace MasterDictionaries
                     if (s1.ToUpper().Contains(sHideWord.ToUpper())) // сверяем запись с нашей на соответствие
                     {
                         slSortedListSearch.Add((string)de.Key, (string)de.Value); // записываем в словарь поиска
-                        fhot++; // добавляем количество записей
+                        viFound++; // добавляем количество записей
                         // проверяем максимальную длину всего перевода
                         if (viNumSearchMax < ((string)de.Value).Length)
                         {
