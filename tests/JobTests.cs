@@ -11,13 +11,13 @@ using Xunit;
 
 namespace MasterDictionaries.Tests
 {
-    /// <summary>One short test a job (J1–J18 of the design), through Form1 as the program joins it.</summary>
+    /// <summary>One short test for each thing the program does, through Form1 as the program joins it.</summary>
     public class JobTests
     {
         static readonly string[] AreaNames = { "Общая лексика", "Техника", "Медицина", "Экономика", "Юриспруденция", "Информатика", "Наука", "Разговорная речь" };
 
         [Fact]
-        public void J01_StartShowsAreasFromDatabaseAndReadsSettingsBack()
+        public void StartShowsAreasFromDatabaseAndReadsSettingsBack()
         {
             Ui.Session(form =>
             {
@@ -42,7 +42,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J02_LoginRefusesWrongPasswordThenLetsAdminIn()
+        public void LoginRefusesWrongPasswordThenLetsAdminIn()
         {
             Ui.Session(form =>
             {
@@ -56,7 +56,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J03_AdminAddsUserWithRoleAndAreas()
+        public void AdminAddsUserWithRoleAndAreas()
         {
             Ui.Session(form =>
             {
@@ -87,7 +87,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J04_CheckTxtFindsRepeatsThenRestoreMergeDeleteAndReport()
+        public void CheckTxtFindsRepeatsThenRestoreMergeDeleteAndReport()
         {
             Ui.Session(form =>
             {
@@ -118,7 +118,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J05_CheckDocDictionary()
+        public void CheckDocDictionary()
         {
             Ui.Session(form =>
             {
@@ -136,7 +136,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J06_SaveCheckedDictionaryAsUnicodeAnsiAndDoc()
+        public void SaveCheckedDictionaryAsUnicodeAnsiAndDoc()
         {
             Ui.Session(form =>
             {
@@ -165,7 +165,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J07_OpenButtonsHandTheCheckedAndTheSavedDictionaryToTheDesktop()
+        public void OpenButtonsHandTheCheckedAndTheSavedDictionaryToTheDesktop()
         {
             Ui.Session(form =>
             {
@@ -185,7 +185,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J08_LoadTxtKeepsLongestTranslationThenLoadDoc()
+        public void LoadTxtKeepsLongestTranslationThenLoadDoc()
         {
             Ui.Session(form =>
             {
@@ -209,7 +209,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J09_NewDictionaryUnloadAndClearFields()
+        public void NewDictionaryUnloadAndClearFields()
         {
             Ui.Session(form =>
             {
@@ -230,7 +230,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J10_FindByWordLanguageAreaClipboardAbbreviationsAndReverse()
+        public void FindByWordLanguageAreaClipboardAbbreviationsAndReverse()
         {
             Ui.Session(form =>
             {
@@ -266,7 +266,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J11_EditorAddsChangesAndDeletesInOwnAreaOnly()
+        public void EditorAddsChangesAndDeletesInOwnAreaOnly()
         {
             Ui.Session(form =>
             {
@@ -297,7 +297,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J12_SaveEditedDictionaryAsTxtAndDocAndLoadItAgain()
+        public void SaveEditedDictionaryAsTxtAndDocAndLoadItAgain()
         {
             Ui.Session(form =>
             {
@@ -319,7 +319,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J13_TranslateTabSearchesAsYouTypeWithFiltersAndLooksUpExactly()
+        public void TranslateTabSearchesAsYouTypeWithFiltersAndLooksUpExactly()
         {
             Ui.Session(form =>
             {
@@ -348,7 +348,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J14_SettingsDelimitersSeparatorCountAndAbbreviationsAreKept()
+        public void SettingsDelimitersSeparatorCountAndAbbreviationsAreKept()
         {
             Ui.Session(form =>
             {
@@ -384,7 +384,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J15_ColoursAndIconSizeAreKeptOnCloseAndAppliedAtStart()
+        public void ColoursAndIconSizeAreKeptOnCloseAndAppliedAtStart()
         {
             Ui.Session(form =>
             {
@@ -405,7 +405,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J16_SplashIsLoadedExportedKeptAsZast1AndShownAtStart()
+        public void SplashIsLoadedExportedKeptAsZast1AndShownAtStart()
         {
             Ui.Session(form =>
             {
@@ -426,7 +426,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J17_AboutBoxOpensAndHelpHandsThePageBesideTheProgramToTheDesktop()
+        public void AboutBoxOpensAndHelpHandsThePageBesideTheProgramToTheDesktop()
         {
             Ui.Session(form =>
             {
@@ -441,7 +441,7 @@ namespace MasterDictionaries.Tests
         }
 
         [Fact]
-        public void J18_WindowSizeAndLastDictionaryAreRemembered()
+        public void WindowSizeAndLastDictionaryAreRemembered()
         {
             Ui.Session(form =>
             {
