@@ -553,7 +553,6 @@ namespace MasterDictionaries
                 // caller gets only the return code.
                 if (viGde == 0) // нет необходимости в вызове про ошибках (происходит модификация перевода)
                 {
-                    s = string.Empty; // обнуляем переменную сообщений
                     s = "Не удалось изменить или добавить значения! В полях ввода есть ошибка или они пусты!";
                     MessageBox.Show(s, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -1044,7 +1043,6 @@ namespace MasterDictionaries
                 }
             }
             //Основная работа - создаем новый словарь
-            workDict = null;
             workDict = new Dictionary();
             s = "Создан словарь нулевой длины!";
             MessageBox.Show(s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Information);

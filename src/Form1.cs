@@ -153,7 +153,7 @@ namespace MasterDictionaries
 
             // Any malformed line aborts the check, so duplicates are searched only in a file where
             // every line has the delimiter.
-            if (richTextBox1.Visible == true)
+            if (richTextBox1.Visible)
             {
                 this.label1.ForeColor = System.Drawing.Color.Red;
                 this.label1.Text = "В словаре есть неправильно оформленные строки. См. список. Исправьте и повторите!";
